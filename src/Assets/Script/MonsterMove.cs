@@ -234,7 +234,7 @@ public class MonsterMove : MonoBehaviour
                     if (go.GetComponent<PlayerMove>().StateFront == 1)
                     {
 
-                        go.SendMessage("PlayerDamaged", MonsterDamage - UnityEngine.Random.Range(0f, (MonsterDamage * 0.2f)));
+                        go.SendMessage("PlayerDamaged", (int)(MonsterDamage - UnityEngine.Random.Range(0f, (MonsterDamage * 0.2f))));
 
                         GameObject.Find("MonsterAttackEffect").transform.position = new Vector3(transform.position.x + 0.3f * DirWalk * -1, transform.position.y + 0.1f, transform.position.z);
 

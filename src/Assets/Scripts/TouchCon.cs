@@ -136,7 +136,7 @@ public class TouchCon : MonoBehaviour
             GameObject.Find("ClearMoney").GetComponent<UILabel>().enabled = false;
             GameObject.Find("Background_Black").GetComponent<UISprite>().enabled = false;
             GameObject.Find("SoundManager").SendMessage("SoundPlay", "bingo_coin");
-            GameObject.Find("UIController").SendMessage("MoneyPlus", ClearMoney + (ClearMoneyPlus * (Mathf.Round(GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex/25) - 1)));
+            GameObject.Find("UIController").SendMessage("MoneyPlus", (int)(ClearMoney + (ClearMoneyPlus * (Mathf.Round(GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex/25) - 1))));
             ClearCount2 = -1;
             AdControl.HideBanner();
             Time.timeScale = 1;
