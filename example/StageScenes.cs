@@ -218,8 +218,8 @@ static class StageScenes
 		player.DisableObj = disabled;
 		player.EndingAnimation = ending.gameObject;
 		player.UnitFloor = 5;
-		player.FirstLifeCapacity = player.FirstProduceCapacity = 100;
-		player.PlusLifeCapacity = player.PlusProduceCapacity = 100;
+		player.FirstLifeCapacity = player.FirstProduceCapacity = 50;
+		player.PlusLifeCapacity = player.PlusProduceCapacity = 50;
 
 		monster.MonsterRightPool = right.transform;
 		monster.MonsterLeftPool = left.transform;
