@@ -37,15 +37,16 @@ static class StageScenes
 	// monster health and attack cut (per mille). Without the hero in play, then with it (before any upgrade).
 	static readonly float[] PassiveDefault = { 10, 1.5f, 1, 1, 5, 0, 0 };
 	static readonly float[] PassiveFirst = { 8, 2.1f, 1.1f, 1.1f, 10, 50, 50 };
-	// A hero's HP bar and its back, children of its child 0.
+	// A fighter's HP bar and its back, children of its child 0.
 	static readonly string[] BarParts = { "HP", "HPBack" };
 
 	// ---- monsters: every one MonsterOrder names, by grade letter and number ----
 	const string MonsterCodes = "E01 E02 E03 E04 E05 D01 D02 D03 D04 D05 D06 D07 C02 C03 C04 C05 C06 C07 C08 C09 "
 		+ "B01 B02 B03 B04 B05 B06 B07 B08 A01 A02 A03 A04 A05 A06 A07 S01 S02 S03 S04 S06";
 	// Grades from weakest to strongest (also the death sounds, Death_<grade>); health, attack and gold of number 01,
-	// each further number a tenth more. From grade C on, a monster kills a first-level hero faster than the next
-	// one arrives (a hero every 0.5 s), so it pushes through: such floors are lost until the heroes are upgraded.
+	// each further number a tenth more. E and D monsters are held by first-level heroes (floors 1-5 are won, floor 6's
+	// D03 swarm wears the lives down); from C05 on a monster kills a first-level hero faster than the next one comes
+	// (one each 0.5 s), so it pushes through to the far side and the floor is lost until the heroes are upgraded.
 	const string Grades = "EDCBAS";
 	static readonly int[,] GradeStats = { { 20, 4, 10 }, { 50, 14, 25 }, { 180, 45, 80 }, { 600, 120, 250 }, { 2000, 300, 800 }, { 6000, 800, 3000 } };
 	const float MonsterSpeed = 0.4f;
@@ -117,7 +118,7 @@ static class StageScenes
 		Kit.Obj("GoldTarget", x: Left + 0.2f, y: 1.0f);
 		for (int i = 0; i < 7; i++) {
 			var background = Kit.Add<SpriteRenderer>("BackGroundFloor" + i);
-			background.transform.localPosition = new Vector3(0, FightY - 0.12f + (i - 3) * FloorGap, 1);
+			background.transform.localPosition = new Vector3(0, (i - 3) * FloorGap, 1);
 			Body(background.gameObject, false);
 		}
 
@@ -126,8 +127,8 @@ static class StageScenes
 		GameObject missObj = Kit.Obj("MonsterMissObj");
 		Effect("MonsterMissEffect", missObj, "AllEffect");
 		foreach (string name in HPLabels) FloatingLabel(name);
-		FloatingLabel("MonsterDamageLabel").AddComponent<AttackEffect>();
-		for (int i = 0; i < DamageLabels; i++) FloatingLabel("MonsterDamageLabel" + i).AddComponent<AttackEffect>();
+		DamageLabel("MonsterDamageLabel");
+		for (int i = 0; i < DamageLabels; i++) DamageLabel("MonsterDamageLabel" + i);
 		var talk = new SpriteRenderer[4];
 		for (int i = 0; i < talk.Length; i++) (talk[i] = Kit.Add<SpriteRenderer>("TalkImage" + (i + 1))).enabled = false;
 
@@ -187,7 +188,7 @@ static class StageScenes
 		for (int i = 0; i < 7; i++) {
 			GameObject floor = Kit.Obj("Floor" + i, floorPanel, y: (i - 3) * LabelGap);
 			Body(floor, false);
-			Kit.Label("FloorLabel", floor);
+			Kit.Label("Floor" + i + "Label", floor);
 		}
 
 		// GM: the game's rules, every script on one object (PlayerControl first: the others read what its Start sets).
@@ -201,7 +202,7 @@ static class StageScenes
 		gm.AddComponent<LabelMove>();
 		gm.AddComponent<MonsterLabelMove>();
 
-		player.PlayerPrefabList = heroes;
+		player.PlayerPrefabList = (GameObject[])heroes.Clone();
 		player.ArrangeSpriteName = new string[8];
 		for (int i = 0; i < 7; i++) player.ArrangeSpriteName[i] = "UI_main_H0" + (i + 1) + "02";
 		player.ArrangeSpriteName[7] = EmptySlot;
@@ -217,18 +218,18 @@ static class StageScenes
 		player.GoldEffect = gold;
 		player.DisableObj = disabled;
 		player.EndingAnimation = ending.gameObject;
-		player.UnitFloor = 5;
-		player.FirstLifeCapacity = player.FirstProduceCapacity = 50;
-		player.PlusLifeCapacity = player.PlusProduceCapacity = 50;
+		player.UnitFloor = 10;
+		player.FirstLifeCapacity = player.FirstProduceCapacity = 100;
+		player.PlusLifeCapacity = player.PlusProduceCapacity = 100;
 
 		monster.MonsterRightPool = right.transform;
 		monster.MonsterLeftPool = left.transform;
 		monster.MonsterSpace = 0.25f;
 		monster.MonsterRegen1_5 = 2.5f;
-		monster.MonsterRegen6_10 = 2.0f;
-		monster.MonsterRegen11_15 = 1.6f;
-		monster.MonsterRegen16_20 = 1.3f;
-		monster.MonsterRegen21_25 = 1.0f;
+		monster.MonsterRegen6_10 = 2.5f;
+		monster.MonsterRegen11_15 = 2.0f;
+		monster.MonsterRegen16_20 = 1.6f;
+		monster.MonsterRegen21_25 = 1.3f;
 		monster.HpUpRatio = monster.DamageUpRatio = monster.DropMoneyRatio = 1.5f;
 		monster.HpUpPlus = monster.DamageUpPlus = monster.DropMoneyPlus = 0.5f;
 
@@ -245,7 +246,7 @@ static class StageScenes
 
 		// UIController: gold, the shop's upgrades and the hero purchases.
 		var money = Kit.Add<MoneyControl>("UIController");
-		money.PlayerSetList = heroes;
+		money.PlayerSetList = (GameObject[])heroes.Clone();
 		money.PassiveMoney = 1;
 		money.MonsterAttackEffect = GameObject.Find("MonsterAttackEffect");
 		money.MonsterMissEffect = missObj;
@@ -310,10 +311,7 @@ static class StageScenes
 		move.NomalAttackRandomRange = move.ComboAttackRandomRange = move.SkillAttackRandomRange = 0.1f;
 		move.pushHeight = 1;
 		move.pushForce = 0.5f;
-		hero.AddComponent<Animator>();
-		Body(hero, true);
-		GameObject bar = Kit.Obj("HPBar", hero, y: 0.15f);
-		foreach (string part in BarParts) Kit.Add<SpriteRenderer>(part, bar).enabled = false;
+		Fighter(hero);
 		return Engine.MakePrefab(hero);
 	}
 
@@ -330,10 +328,7 @@ static class StageScenes
 		move.MonsterMiss = MonsterMiss;
 		move.pushHeight = 1;
 		move.pushForce = 0.5f;
-		monster.AddComponent<Animator>();
-		Body(monster, true);
-		GameObject bar = Kit.Obj("HPBar", monster, y: 0.15f);
-		foreach (string part in BarParts) Kit.Add<SpriteRenderer>(part, bar).enabled = false;
+		GameObject bar = Fighter(monster);
 		foreach (string name in MonsterEffects) Effect(name, bar, null);
 		return monster;
 	}
@@ -348,6 +343,16 @@ static class StageScenes
 	}
 
 	// ---- helpers ----
+
+	// What heroes and monsters share: Animator, body and box, and child 0 holding the HP bar and its back (hidden).
+	static GameObject Fighter(GameObject fighter)
+	{
+		fighter.AddComponent<Animator>();
+		Body(fighter, true);
+		GameObject bar = Kit.Obj("HPBar", fighter, y: 0.15f);
+		foreach (string part in BarParts) Kit.Add<SpriteRenderer>(part, bar).enabled = false;
+		return bar;
+	}
 
 	// A Rigidbody that only its velocity moves (gravity comes on when a fighter dies), and a fighter's box.
 	static void Body(GameObject go, bool box)
@@ -382,8 +387,15 @@ static class StageScenes
 	{
 		GameObject go = Kit.Add<SpriteText>(name).gameObject;
 		go.AddComponent<Renderer>().enabled = false;
-		Body(go, false);
 		return go;
+	}
+
+	// A damage label: rises on its Rigidbody, moved by AttackEffect's label coroutines.
+	static void DamageLabel(string name)
+	{
+		GameObject go = FloatingLabel(name);
+		Body(go, false);
+		go.AddComponent<AttackEffect>();
 	}
 
 	static GameObject Hidden(string name, GameObject parent)
@@ -409,12 +421,11 @@ static class StageScenes
 		for (int i = 1; i < popup.Length; i++) Kit.Widget(popup[i], parent, shown: false, tag: popup[0]);
 	}
 
-	static GameObject HiddenLabel(string name, GameObject parent, string tag, string text)
+	static void HiddenLabel(string name, GameObject parent, string tag, string text)
 	{
 		UILabel label = Kit.Label(name, parent, text);
 		label.enabled = false;
 		if (tag != null) label.gameObject.tag = tag;
-		return label.gameObject;
 	}
 
 	// A column of HeroStats, hero by hero, times a factor.

@@ -140,7 +140,7 @@ public class MonsterOrder : MonoBehaviour {
 				MonsterReadyList.Add(pr);
 			}
 		}
-		MonsterOrderCount = 0;
+		MonsterOrderCount = -1;
 	}
 
 	public GameObject MonsterTake()

@@ -224,7 +224,7 @@ namespace UnityEngine
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					Collider a = all[i], b = all[j];
-					if (ReferenceEquals(a.go, b.go) || !(a.isTrigger || b.isTrigger) || a.rigidbody is null && b.rigidbody is null) continue;
+					if (!(a.isTrigger || b.isTrigger) || ReferenceEquals(a.go, b.go) || a.rigidbody is null && b.rigidbody is null) continue;
 					if (Enumerable.Range(0, 3).All(k => boxes[i].min[k] < boxes[j].max[k] && boxes[j].min[k] < boxes[i].max[k])) now.Add((a, b));
 				}
 			var before = new HashSet<(Collider, Collider)>(touching);

@@ -410,6 +410,7 @@ public class PlayerControl : MonoBehaviour {
 	    NowGameOver = PlayerPrefs.GetInt("NowGameOver");
 		if(PlayerPrefs.GetInt("ResetFloor")>0){
 			FightNowIndex = PlayerPrefs.GetInt("ResetFloor");
+			GameObject.Find("GM").GetComponent<MonsterControl>().FightNowIndex = FightNowIndex;
 		}
 		
 	    PlayerSetList = new GameObject[7]; 
@@ -1350,11 +1351,11 @@ public class PlayerControl : MonoBehaviour {
 			FloorList[6].transform.localPosition = new Vector3(FloorList[0].transform.localPosition.x, FloorList[0].transform.localPosition.y-215 , FloorList[0].transform.localPosition.z);
 			BackGroundFloor[6].transform.localPosition = new Vector3(BackGroundFloor[0].transform.localPosition.x, BackGroundFloor[0].transform.localPosition.y-0.6f , BackGroundFloor[0].transform.localPosition.z);
 			
-			if(((FightNowIndex - 2) % 25) == 0){
-				BackGroundFloor[0].GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Floor/F_25");
+			if(((FightNowIndex - 3) % 25) == 0){
+				BackGroundFloor[6].GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Floor/F_25");
 			}
 			else{
-				BackGroundFloor[0].GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("F_" + ((FightNowIndex + 3)%25).ToString());
+				BackGroundFloor[6].GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Floor/F_" + ((FightNowIndex - 3)%25).ToString());
 			}
 			
 			TempObj = FloorList[6]; // 아래에서 세번째 줄의 위치로 바닥 옮겨주기			
