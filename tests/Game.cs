@@ -1,6 +1,7 @@
 // Plays the game through the host, as a player does, and keeps what it printed.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -37,6 +38,28 @@ sealed class Game
 		return this;
 	}
 
+	// The Stage of a game with these values saved (and the tutorial done) before it loads.
+	public Game Play(params (string key, int value)[] save)
+	{
+		Save(save);
+		return Stage();
+	}
+
+	// The same from a game saved and resumed: the Stage played and left once, then loaded again.
+	public Game Resume(params (string key, int value)[] save)
+	{
+		Stage().Do("click GM QuitGame", "wait 1");
+		Save(save);
+		Do("click GameStart GameLoad", "wait 1");
+		return this;
+	}
+
+	static void Save((string key, int value)[] save)
+	{
+		PlayerPrefs.SetInt("Tutorial", 1);
+		foreach (var (key, value) in save) PlayerPrefs.SetInt(key, value);
+	}
+
 	public static T Get<T>(string name) where T : Component
 	{
 		return Engine.FindAny(name).GetComponent<T>();
@@ -45,5 +68,16 @@ sealed class Game
 	public static bool Shown(string name)
 	{
 		return Get<UISprite>(name).enabled;
+	}
+
+	// The heroes and the monsters in play.
+	public static PlayerMove[] Heroes()
+	{
+		return GameObject.FindGameObjectsWithTag("PlayerTag").Select(g => g.GetComponent<PlayerMove>()).ToArray();
+	}
+
+	public static MonsterMove[] Monsters()
+	{
+		return GameObject.FindGameObjectsWithTag("MonsterTag").Select(g => g.GetComponent<MonsterMove>()).ToArray();
 	}
 }

@@ -1405,7 +1405,7 @@ public class PlayerControl : MonoBehaviour {
 	IEnumerator NowPlayerNumber(){
 		NowLifeCapacity = NowLifeCapacity - 1;
 		GameObject.Find("NowLifeCapacity").GetComponent<UILabel>().text = NowLifeCapacity.ToString();				
-		if(NowLifeCapacity <1){ //바닥에 배치된 플레이어의 수가 0이 되었을 때 
+		if(NowLifeCapacity == 0){ //바닥에 배치된 플레이어의 수가 0이 되었을 때 
 			nGameOver = nGameOver + 1;
 			if(nGameOver >0){
 				testGPGMenu.postAchievement("firstGameOverAchievement");
