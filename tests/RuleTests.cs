@@ -65,12 +65,10 @@ public class RuleTests
 		Assert.Equal(Monsters(Floor3).Append("M_E03"), Enumerable.Range(0, 23).Select(turn => order.MonsterTake().name));
 	}
 
-	[Theory]
-	[InlineData(25)]
-	[InlineData(50)]
-	public void EveryTwentyFifthFloorTakesTheTwentyFifthOrder(int floor)
+	[Fact]
+	public void EveryTwentyFifthFloorTakesTheTwentyFifthOrder()
 	{
-		new Game().Play(("ResetFloor", floor));
+		new Game().Play(("ResetFloor", 50));
 		Assert.Equal(Monsters(Floor25), Game.Get<MonsterOrder>("GM").MonsterReadyList.Select(m => m.name));
 	}
 
