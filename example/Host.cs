@@ -26,7 +26,7 @@ public static class Host
 		Engine.LoadScene("Logo");
 	}
 
-	// Runs one command and prints what it shows; false once the session is over.
+	// Runs one command and prints what it shows; false once the game has quit.
 	public static bool Command(string line)
 	{
 		string rest;

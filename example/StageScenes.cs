@@ -342,7 +342,7 @@ static class StageScenes
 		return Engine.MakePrefab(gold);
 	}
 
-	// ---- helpers ----
+	// ---- building blocks ----
 
 	// What heroes and monsters share: Animator, body and box, and child 0 holding the HP bar and its back (hidden).
 	static GameObject Fighter(GameObject fighter)
