@@ -84,11 +84,8 @@ public static class Host
 			Print("click needs an object and a method");
 			return;
 		}
-		GameObject go = GameObject.Find(name);
-		if (go == null) {
-			Print("no active object " + name);
-			return;
-		}
+		GameObject go = Active(name);
+		if (go == null) return;
 		int number;
 		if (rest.Length == 0) go.SendMessage(method);
 		else if (int.TryParse(rest, NumberStyles.Integer, CultureInfo.InvariantCulture, out number)) go.SendMessage(method, number);
@@ -97,15 +94,20 @@ public static class Host
 		Engine.Frame();
 	}
 
+	// The active object a tap or typing reaches, or null with a line saying there is none.
+	static GameObject Active(string name)
+	{
+		GameObject go = GameObject.Find(name);
+		if (go == null) Print("no active object " + name);
+		return go;
+	}
+
 	// type OBJECT TEXT: what typing into an input field does to its label.
 	static void Type(string rest)
 	{
 		string name = NextWord(rest, out rest);
-		GameObject go = GameObject.Find(name);
-		if (go == null) {
-			Print("no active object " + name);
-			return;
-		}
+		GameObject go = Active(name);
+		if (go == null) return;
 		UILabel label = go.GetComponent<UILabel>();
 		if (label == null) {
 			Print(name + " has no label to type into");
