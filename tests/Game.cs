@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
@@ -18,6 +19,7 @@ sealed class Game
 		Environment.SetEnvironmentVariable("PLAYERPREFS", PrefsFile);
 		Host.Setup();
 		Engine.Out = output;
+		if (Social.Active is PlayGamesPlatform) Social.Active = new PlayGamesPlatform(); // nobody signed in yet
 		Host.Start();
 	}
 

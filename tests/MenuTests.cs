@@ -153,13 +153,19 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void CloudSaveKeepsASlotWhenSignedIn()
+	public void CloudSaveKeepsASlotOnlyWhenSignedIn()
 	{
-		new Game().Do("wait 1", "click GameStart ViewGoogle");
+		var game = new Game();
+		game.Do("wait 1");
+		CloudSave.Instance.SaveState(4, new byte[] { 9 });
+		CloudSave.Instance.LoadState(4);
+		game.Do("click GameStart ViewGoogle");
 		CloudSave.Instance.SaveState(3, new byte[] { 1, 2, 3 });
 		var slot = new Slot();
 		((PlayGamesPlatform)Social.Active).LoadState(3, slot);
 		Assert.Equal(new byte[] { 1, 2, 3 }, slot.Data);
+		((PlayGamesPlatform)Social.Active).LoadState(4, slot);
+		Assert.Null(slot.Data);
 	}
 
 	[Fact]
