@@ -63,6 +63,8 @@ public class RuleTests
 		Assert.Equal("M_E03", Game.Monsters().Single().name);
 		order.ReadyOrder();
 		Assert.Equal(Monsters(Floor3).Append("M_E03"), Enumerable.Range(0, 23).Select(turn => order.MonsterTake().name));
+		order.MonsterReadyList.Clear(); // an empty list is readied anew and hands out its first
+		Assert.Equal("M_E03", order.MonsterTake().name);
 	}
 
 	[Fact]

@@ -106,6 +106,7 @@ public class StageTests
 		Assert.Contains("sound FloorDown", shown);
 		Assert.Equal(6, Game.Get<PlayerControl>("GM").FightNowIndex);
 		Assert.Equal(6, Game.Get<MonsterControl>("GM").FightNowIndex);
+		Assert.Equal("3F", Game.Get<UILabel>("Floor6Label").text); // the top floor moved to the bottom
 	}
 
 	[Fact]
@@ -116,6 +117,7 @@ public class StageTests
 		string shown = game.Do("wait 8");
 		Assert.NotNull(GameObject.Find("GameOverController"));
 		Assert.Contains("AdMob: interstitial ca-app-pub-0000000000000000/0000000002 shown", shown);
+		Assert.Contains("AdMob: banner destroyed", shown); // before a new banner is made
 		Assert.Equal(1, PlayerPrefs.GetInt("nGameOver"));
 
 		game.Do("wait 3");
@@ -128,7 +130,8 @@ public class StageTests
 	{
 		var game = new Game().Play();
 		game.Do("wait 2.5");
-		Assert.Contains("sound SpecialH1", game.Do("key Z"));
+		string effects = game.Do("key Z");
+		Assert.Contains("sound SpecialH1", effects);
 		Assert.Equal("U_BT_04off", Game.Get<UISprite>("SpecialButton").spriteName);
 		Assert.DoesNotContain("SpecialH1", game.Do("wait 0.2", "key Z"));
 		Assert.Equal(2, Game.Monsters().Length);
@@ -138,8 +141,9 @@ public class StageTests
 		Assert.Equal("U_BT_04on", Game.Get<UISprite>("SpecialButton").spriteName);
 
 		var motion = Game.Get<Animator>("PlayerMotionEffect").Values;
-		game.Do("key X", "wait 0.3");
+		effects += game.Do("key X", "wait 0.3");
 		Assert.Equal(false, motion["H_1_Motion_1"]);
+		Assert.DoesNotContain("does not exist", effects); // the first effects turn off no earlier one
 		Assert.Equal(1, Game.Get<PlayerControl>("GM").KillNumber);
 		game.Do("click TouchController AttackButton");
 		Assert.False(motion.ContainsKey("H_1_Motion_2"));
@@ -169,6 +173,12 @@ public class StageTests
 		Assert.False(Game.Shown("LackGoldPopUp"));
 		Assert.False(Game.Shown("ShopImage"));
 		Assert.Equal(1, Time.timeScale);
+
+		// Attack and HP shown as Max are not upgraded, though the bonus part alone is under the cap.
+		game = new Game().Resume(("TotalMoney", 1000), ("AttackUpgradePlusFirst0", 1999999995), ("HPUpgradePlusFirst0", 1999999995));
+		game.Do("click TouchController EnterShop", "click UIController AttackUpgrade", "click UIController HPUpgrade");
+		Assert.Equal(new[] { "Max", "Max" }, new[] { "PriceAttack", "PriceHP" }.Select(n => Game.Get<UILabel>(n).text));
+		Assert.Equal(1000, Game.Get<MoneyControl>("UIController").TotalMoney);
 	}
 
 	[Fact]

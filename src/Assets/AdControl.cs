@@ -65,7 +65,7 @@ public static class AdControl{
 			interstitialMovieView.LoadAd( request );
 			// 모든 광고 닫거나 예외 처리 발생시 처리
 			interstitialMovieView.AdClosing += HandleAdClosing;
-			interstitialMovieView.AdFailedToLoad += HandleAdClosing;
+			interstitialMovieView.AdFailedToLoad += HandleAdFailedToLoad;
 			
 			AdGoalCount =  Random.Range(1,3);
 			AdNowCount = 0;
@@ -83,6 +83,9 @@ public static class AdControl{
 			RemoveAds = false;
 		}
 		
+		// 이전 광고 제거
+		bannerView.Destroy();
+		interstitialBannerView.Destroy();
 		// 전면 광고 배너
 		interstitialBannerView = new InterstitialAd( InterstitialBannerId );
 		// 전면 광고 동영상    
@@ -97,7 +100,7 @@ public static class AdControl{
 		interstitialMovieView.LoadAd( request );
 		// 모든 광고 닫거나 예외 처리 발생시 처리
 		interstitialMovieView.AdClosing += HandleAdClosing;
-		interstitialMovieView.AdFailedToLoad += HandleAdClosing;
+		interstitialMovieView.AdFailedToLoad += HandleAdFailedToLoad;
 		
 		AdGoalCount = Random.Range(1,3);
 		AdNowCount = 0;
@@ -139,6 +142,12 @@ public static class AdControl{
 		AdSetting();
 		
 		GameObject.Find("GameOverController").SendMessage("GameOverTimerStart");
+	}
+
+	//광고 로드 실패 시: 보여줄 때 준비 안 된 광고로 처리 (ShowInterstitialMovie)
+	static void HandleAdFailedToLoad(object sender, System.EventArgs e)
+	{
+		interstitialMovieView.Destroy();
 	}
 	
 	// 상단 배너

@@ -157,11 +157,11 @@ public class MonsterOrder : MonoBehaviour {
 				return MonsterReadyList[MonsterOrderCount];
 			}else{
 				ReadyOrder();
-				return MonsterReadyList[MonsterOrderCount];
+				return MonsterReadyList[++MonsterOrderCount];
 			}
 		}else{
 			ReadyOrder();
-			return MonsterReadyList[MonsterOrderCount];
+			return MonsterReadyList[++MonsterOrderCount];
 		}
 
 	}

@@ -26,6 +26,7 @@ namespace GoogleMobileAds.Api
 		public void LoadAd(AdRequest request) {}
 		public void Show() { Engine.Log("AdMob: banner shown"); }
 		public void Hide() { Engine.Log("AdMob: banner hidden"); }
+		public void Destroy() { Engine.Log("AdMob: banner destroyed"); }
 	}
 
 	public class InterstitialAd

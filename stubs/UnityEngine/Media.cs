@@ -68,8 +68,8 @@ namespace UnityEngine
 
 		public IReadOnlyDictionary<string, object> Values => values;
 
-		// A parameter with no name does not exist: nothing is set, as in Unity.
-		public void SetBool(string name, bool value) { if (name != null) values[name] = value; }
+		// A parameter with no name does not exist: nothing is set and a warning printed, as in Unity.
+		public void SetBool(string name, bool value) { if (name != null) values[name] = value; else Engine.Log("Animator: parameter '' does not exist"); }
 		public void SetFloat(string name, float value) { if (name != null) values[name] = value; }
 		public float GetFloat(string name) => values.TryGetValue(name, out object v) && v is float f ? f : 0f;
 	}

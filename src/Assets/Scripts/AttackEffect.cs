@@ -362,7 +362,7 @@ public class AttackEffect : MonoBehaviour {
 	
 		
 	void SkillEffectStart(string InputCount){
-		animator.SetBool(SpecialSaveCount ,true);
+		if(SpecialSaveCount != null) animator.SetBool(SpecialSaveCount ,true);
 		SpecialSaveCount = InputCount.Substring(0,3) + "_Special";
 		animator.SetBool(SpecialSaveCount ,false);
 		if(InputCount.Substring(0,3) == "H_1"){
@@ -389,7 +389,7 @@ public class AttackEffect : MonoBehaviour {
 	
 	
 	void MotionEffectStart(string InputCount){	
-		animator.SetBool(SaveCount , true);							// 모션 이펙트
+		if(SaveCount != null) animator.SetBool(SaveCount , true);			// 모션 이펙트
 		SaveCount = InputCount.Substring(0,3) + "_Motion_" + InputCount[3];
 		InputCount.Substring(0,3);
 		animator.SetBool(SaveCount , false);

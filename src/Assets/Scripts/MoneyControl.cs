@@ -247,7 +247,7 @@ public class MoneyControl : MonoBehaviour {
 	}
 	
 	public void AttackUpgrade(){
-		if(AttackUpgradePlusFirst[NowSelect-1]>2000000000){return;}
+		if(AttackUpgradeFirst[NowSelect-1]+AttackUpgradeRatio[NowSelect-1]*AttackUpgradeCount[NowSelect-1]+AttackUpgradePlusFirst[NowSelect-1]>2000000000){return;}
 		if(TotalMoney>=AttackUpgradeFirstMoney[NowSelect-1]+AttackUpgradeCount[NowSelect-1] * AttackUpgradeRatioMoney[NowSelect-1]){
 			MoneyMinus(AttackUpgradeFirstMoney[NowSelect-1]+AttackUpgradeCount[NowSelect-1] * AttackUpgradeRatioMoney[NowSelect-1]);
 			AttackUpgradePlusFirst[NowSelect-1] = AttackUpgradePlusFirst[NowSelect-1] + AttackUpgradePlusRatio[NowSelect-1]*AttackUpgradeCount[NowSelect-1];
@@ -294,7 +294,7 @@ public class MoneyControl : MonoBehaviour {
 	}
 	
 	public void HPUpgrade(){
-		if(HPUpgradePlusFirst[NowSelect-1]>2000000000){return;}
+		if(HPUpgradeFirst[NowSelect-1]+HPUpgradeRatio[NowSelect-1]*HPUpgradeCount[NowSelect-1]+HPUpgradePlusFirst[NowSelect-1]>2000000000){return;}
 		if(TotalMoney>=HPUpgradeFirstMoney[NowSelect-1]+HPUpgradeCount[NowSelect-1] * HPUpgradeRatioMoney[NowSelect-1]){
 			MoneyMinus(HPUpgradeFirstMoney[NowSelect-1]+HPUpgradeCount[NowSelect-1] * HPUpgradeRatioMoney[NowSelect-1]);
 			HPUpgradePlusFirst[NowSelect-1] = HPUpgradePlusFirst[NowSelect-1] + HPUpgradePlusRatio[NowSelect-1]*HPUpgradeCount[NowSelect-1];

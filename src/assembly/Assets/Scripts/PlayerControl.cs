@@ -1358,6 +1358,7 @@ public class PlayerControl : MonoBehaviour {
 				BackGroundFloor[6].GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Floor/F_" + ((FightNowIndex - 3)%25).ToString());
 			}
 			
+			FloorList[6].transform.GetChild(0).GetComponent<UILabel>().text = (FightNowIndex - 3).ToString() + "F";
 			TempObj = FloorList[6]; // 아래에서 세번째 줄의 위치로 바닥 옮겨주기			
 			FloorList.RemoveAt(6);
 			FloorList.Insert(0, TempObj);
