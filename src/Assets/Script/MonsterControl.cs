@@ -69,7 +69,7 @@ public class MonsterControl : MonoBehaviour {
 				GameObject GoObj = Instantiate( GameObject.Find("GM").GetComponent<MonsterOrder>().MonsterTake(), Vector3.zero, Quaternion.identity) as GameObject;
 				GoObj.GetComponent<MonsterMove>().FloorNowIndex = FightNowIndex; // 몬스터가 생성될 때 몬스터에게 정보 전달
 				GoObj.name = GoObj.name.Substring(0, 5);
-				if(GoObj.name.ToString() == "M_S05" || GoObj.name.ToString() == "M_C01") {
+				if(GoObj.name == "M_S05" || GoObj.name == "M_C01") {
 					GoObj.transform.position = new Vector3(MonsterRightPool.transform.position.x, MonsterRightPool.transform.position.y + 0.04f, MonsterRightPool.transform.position.z);
 				} else {
 					GoObj.transform.position = MonsterRightPool.transform.position; // 몬스터 스폰시키기
@@ -82,7 +82,7 @@ public class MonsterControl : MonoBehaviour {
 				GoObj.transform.position = MonsterLeftPool.transform.position; // 몬스터 스폰시키기
 				GoObj.GetComponent<MonsterMove>().FloorNowIndex = FightNowIndex; // 몬스터가 생성될 때 몬스터에게 정보 전달
 				GoObj.name = GoObj.name.Substring(0, 5);
-				if(GoObj.name.ToString() == "M_S05" || GoObj.name.ToString() == "M_C01") {
+				if(GoObj.name == "M_S05" || GoObj.name == "M_C01") {
 					GoObj.transform.position = new Vector3(MonsterLeftPool.transform.position.x, MonsterLeftPool.transform.position.y + 0.04f, MonsterLeftPool.transform.position.z);
 				} else {
 					GoObj.transform.position = MonsterLeftPool.transform.position; // 몬스터 스폰시키기

@@ -50,17 +50,17 @@ public class MonsterMove : MonoBehaviour
         {
             if (MonsterPullHp < 1900000000)
             {
-                MonsterPullHp = (int)(Mathf.Ceil(MonsterPullHp * ((GameObject.Find("GM").GetComponent<MonsterControl>().HpUpRatio * Mathf.Ceil((int)GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex / 26)) + GameObject.Find("GM").GetComponent<MonsterControl>().HpUpPlus * Mathf.Ceil((int)GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex / 26))));
+                MonsterPullHp = (int)(Mathf.Ceil(MonsterPullHp * ((GameObject.Find("GM").GetComponent<MonsterControl>().HpUpRatio * Mathf.Ceil(GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex / 26)) + GameObject.Find("GM").GetComponent<MonsterControl>().HpUpPlus * Mathf.Ceil(GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex / 26))));
             }
 
             if (MonsterDamage < 1900000000)
             {
-                MonsterDamage = (int)(Mathf.Ceil(MonsterDamage * ((GameObject.Find("GM").GetComponent<MonsterControl>().DamageUpRatio * Mathf.Ceil((int)GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex / 26)) + GameObject.Find("GM").GetComponent<MonsterControl>().DamageUpPlus * Mathf.Ceil((int)GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex / 26))));
+                MonsterDamage = (int)(Mathf.Ceil(MonsterDamage * ((GameObject.Find("GM").GetComponent<MonsterControl>().DamageUpRatio * Mathf.Ceil(GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex / 26)) + GameObject.Find("GM").GetComponent<MonsterControl>().DamageUpPlus * Mathf.Ceil(GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex / 26))));
             }
 
             if (DropMoney < 1900000000)
             {
-                DropMoney = (int)(Mathf.Ceil(DropMoney * ((GameObject.Find("GM").GetComponent<MonsterControl>().DropMoneyRatio * Mathf.Ceil((int)GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex / 26)) + GameObject.Find("GM").GetComponent<MonsterControl>().DropMoneyPlus * Mathf.Ceil((int)GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex / 26))));
+                DropMoney = (int)(Mathf.Ceil(DropMoney * ((GameObject.Find("GM").GetComponent<MonsterControl>().DropMoneyRatio * Mathf.Ceil(GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex / 26)) + GameObject.Find("GM").GetComponent<MonsterControl>().DropMoneyPlus * Mathf.Ceil(GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex / 26))));
             }
         }
         MonsterHp = MonsterPullHp;
@@ -107,7 +107,7 @@ public class MonsterMove : MonoBehaviour
         {
             Vector3 ray_position = transform.position;
             Vector3 ray_direction_R = transform.TransformDirection(1, 0, 0);
-            if (transform.name.ToString() == "M_S05")
+            if (transform.name == "M_S05")
             {
                 tempray = 2f;
             }
@@ -153,7 +153,7 @@ public class MonsterMove : MonoBehaviour
         {
             Vector3 ray_position = transform.position;
             Vector3 ray_direction_R = transform.TransformDirection(-1, 0, 0);
-            if (transform.name.ToString() == "M_S05")
+            if (transform.name == "M_S05")
             {
                 tempray = 2f;
             }
@@ -301,7 +301,7 @@ public class MonsterMove : MonoBehaviour
     IEnumerator MonsterSpecialDamaged(int InputDamage)
     {
         GameObject.Find("MonsterHPLabel").GetComponent<SpriteText>().enabled = true;
-        if (transform.name.ToString() == "H_7")
+        if (transform.name == "H_7")
         {
             yield return new WaitForSeconds(0.4f);
         }

@@ -184,7 +184,7 @@ public class AttackEffect : MonoBehaviour {
 		
 		yield return new WaitForSeconds(0.1f);	
 		
-		if(transform.name.ToString() == "MonsterDamageLabel"){
+		if(transform.name == "MonsterDamageLabel"){
 			if(specialarr[0]!=null){
 				GameObject.Find("MonsterDamageLabel").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel").transform.position = 
@@ -192,7 +192,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel").renderer.enabled = true;
 				GameObject.Find("MonsterDamageLabel").rigidbody.velocity = new Vector3(0,0.5f ,0);
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel1"){
+		}else if(transform.name == "MonsterDamageLabel1"){
 			if(specialarr[1]!=null){
 				GameObject.Find("MonsterDamageLabel1").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel1").transform.position = 
@@ -200,7 +200,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel1").renderer.enabled = true;
 				GameObject.Find("MonsterDamageLabel1").rigidbody.velocity = new Vector3(0,0.45f ,0);
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel2"){
+		}else if(transform.name == "MonsterDamageLabel2"){
 			if(specialarr[2]!=null){
 				GameObject.Find("MonsterDamageLabel2").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel2").transform.position = 
@@ -208,7 +208,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel2").renderer.enabled = true;
 				GameObject.Find("MonsterDamageLabel2").rigidbody.velocity = new Vector3(0,0.4f ,0);
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel3"){
+		}else if(transform.name == "MonsterDamageLabel3"){
 			if(specialarr[3]!=null){
 				GameObject.Find("MonsterDamageLabel3").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel3").transform.position = 
@@ -216,7 +216,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel3").renderer.enabled = true;
 				GameObject.Find("MonsterDamageLabel3").rigidbody.velocity = new Vector3(0,0.35f ,0);
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel4"){
+		}else if(transform.name == "MonsterDamageLabel4"){
 			if(specialarr[4]!=null){
 				GameObject.Find("MonsterDamageLabel4").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel4").transform.position = 
@@ -224,7 +224,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel4").renderer.enabled = true;
 				GameObject.Find("MonsterDamageLabel4").rigidbody.velocity = new Vector3(0,0.3f ,0);
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel5"){
+		}else if(transform.name == "MonsterDamageLabel5"){
 			if(specialarr[5]!=null){
 				GameObject.Find("MonsterDamageLabel5").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel5").transform.position = 
@@ -232,7 +232,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel5").renderer.enabled = true;
 				GameObject.Find("MonsterDamageLabel5").rigidbody.velocity = new Vector3(0,0.25f ,0);
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel6"){
+		}else if(transform.name == "MonsterDamageLabel6"){
 			if(specialarr[6]!=null){
 				GameObject.Find("MonsterDamageLabel6").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel6").transform.position = 
@@ -240,7 +240,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel6").renderer.enabled = true;
 				GameObject.Find("MonsterDamageLabel6").rigidbody.velocity = new Vector3(0,0.2f ,0);
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel7"){
+		}else if(transform.name == "MonsterDamageLabel7"){
 			if(specialarr[7]!=null){
 				GameObject.Find("MonsterDamageLabel7").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel7").transform.position = 
@@ -248,7 +248,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel7").renderer.enabled = true;
 				GameObject.Find("MonsterDamageLabel7").rigidbody.velocity = new Vector3(0,0.15f ,0);
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel8"){
+		}else if(transform.name == "MonsterDamageLabel8"){
 			if(specialarr[8]!=null){
 				GameObject.Find("MonsterDamageLabel8").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel8").transform.position = 
@@ -256,7 +256,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel8").renderer.enabled = true;
 				GameObject.Find("MonsterDamageLabel8").rigidbody.velocity = new Vector3(0,0.1f ,0);
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel9"){
+		}else if(transform.name == "MonsterDamageLabel9"){
 			if(specialarr[9]!=null){
 				GameObject.Find("MonsterDamageLabel9").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel9").transform.position = 
@@ -269,7 +269,7 @@ public class AttackEffect : MonoBehaviour {
 		
 		yield return new WaitForSeconds(11.2f);
 		
-		if(transform.name.ToString() == "MonsterDamageLabel"){
+		if(transform.name == "MonsterDamageLabel"){
 			if(specialarr[0]!=null){
 				GameObject.Find("MonsterDamageLabel").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel").transform.position = 
@@ -277,7 +277,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel").rigidbody.velocity = new Vector3(0,0,0);
 				GameObject.Find("MonsterDamageLabel").renderer.enabled = false;
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel1"){
+		}else if(transform.name == "MonsterDamageLabel1"){
 			if(specialarr[1]!=null){
 				GameObject.Find("MonsterDamageLabel1").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel1").transform.position = 
@@ -285,7 +285,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel1").rigidbody.velocity = new Vector3(0,0,0);
 				GameObject.Find("MonsterDamageLabel1").renderer.enabled = false;
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel2"){
+		}else if(transform.name == "MonsterDamageLabel2"){
 			if(specialarr[2]!=null){
 				GameObject.Find("MonsterDamageLabel2").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel2").transform.position = 
@@ -293,7 +293,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel2").rigidbody.velocity = new Vector3(0,0,0);
 				GameObject.Find("MonsterDamageLabel2").renderer.enabled = false;
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel3"){
+		}else if(transform.name == "MonsterDamageLabel3"){
 			if(specialarr[3]!=null){
 				GameObject.Find("MonsterDamageLabel3").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel3").transform.position = 
@@ -301,7 +301,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel3").rigidbody.velocity = new Vector3(0,0,0);
 				GameObject.Find("MonsterDamageLabel3").renderer.enabled = false;
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel4"){
+		}else if(transform.name == "MonsterDamageLabel4"){
 			if(specialarr[4]!=null){
 				GameObject.Find("MonsterDamageLabel4").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel4").transform.position = 
@@ -309,7 +309,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel4").rigidbody.velocity = new Vector3(0,0,0);
 				GameObject.Find("MonsterDamageLabel4").renderer.enabled = false;
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel5"){
+		}else if(transform.name == "MonsterDamageLabel5"){
 			if(specialarr[5]!=null){
 				GameObject.Find("MonsterDamageLabel5").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel5").transform.position = 
@@ -317,7 +317,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel5").rigidbody.velocity = new Vector3(0,0,0);
 				GameObject.Find("MonsterDamageLabel5").renderer.enabled = false;
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel6"){
+		}else if(transform.name == "MonsterDamageLabel6"){
 			if(specialarr[6]!=null){
 				GameObject.Find("MonsterDamageLabel6").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel6").transform.position = 
@@ -325,7 +325,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel6").rigidbody.velocity = new Vector3(0,0,0);
 				GameObject.Find("MonsterDamageLabel6").renderer.enabled = false;
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel7"){
+		}else if(transform.name == "MonsterDamageLabel7"){
 			if(specialarr[7]!=null){
 				GameObject.Find("MonsterDamageLabel7").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel7").transform.position = 
@@ -333,7 +333,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel7").rigidbody.velocity = new Vector3(0,0,0);
 				GameObject.Find("MonsterDamageLabel7").renderer.enabled = false;
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel8"){
+		}else if(transform.name == "MonsterDamageLabel8"){
 			if(specialarr[8]!=null){
 				GameObject.Find("MonsterDamageLabel8").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel8").transform.position = 
@@ -341,7 +341,7 @@ public class AttackEffect : MonoBehaviour {
 				GameObject.Find("MonsterDamageLabel8").rigidbody.velocity = new Vector3(0,0,0);
 				GameObject.Find("MonsterDamageLabel8").renderer.enabled = false;
 			}
-		}else if(transform.name.ToString() == "MonsterDamageLabel9"){
+		}else if(transform.name == "MonsterDamageLabel9"){
 			if(specialarr[9]!=null){
 				GameObject.Find("MonsterDamageLabel9").GetComponent<SpriteText>().Text = InputCount.ToString();
 				GameObject.Find("MonsterDamageLabel9").transform.position = 

@@ -318,7 +318,7 @@ public class GameStart : MonoBehaviour {
 	public void CodeCheck()
 	{
 		for (int i = 0; i < CodeList.Length; i++) {
-			if(GameObject.Find("InputLabel").GetComponent<UILabel>().text.ToString().ToUpper() == CodeList[i].ToString().Trim().ToUpper())
+			if(GameObject.Find("InputLabel").GetComponent<UILabel>().text.ToUpper() == CodeList[i].Trim().ToUpper())
 			{
 				PlayerPrefs.SetString("Setting3", "UI_shop_H0302_1");
 				PlayerPrefs.SetInt("StatePlayerBuy_3", 1);

@@ -149,7 +149,7 @@ public class MoneyControl : MonoBehaviour {
 		if(NowSelect==1){
 			if(GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1] >0){
 				GameObject.Find("BeforePassive").GetComponent<UILabel>().text=(100-GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]).ToString()+" %";
-				GameObject.Find("AfterPassive").GetComponent<UILabel>().text=(100-(GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]-(float)2)).ToString()+" %";
+				GameObject.Find("AfterPassive").GetComponent<UILabel>().text=(100-(GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]-2)).ToString()+" %";
 				GameObject.Find("PricePassive").GetComponent<UILabel>().text=(PassiveUpgradeFirstMoney[NowSelect-1]+PassiveUpgradeCount[NowSelect-1] * PassiveUpgradeRatioMoney[NowSelect-1]).ToString("#,##0")+" G";
 			}
 			else{
@@ -160,8 +160,8 @@ public class MoneyControl : MonoBehaviour {
 		}
 		else if(NowSelect==2){
 			if(GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1] <2.99){
-				GameObject.Find("BeforePassive").GetComponent<UILabel>().text=((GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]-(float)2)*(float)100).ToString("##.##")+" %";
-				GameObject.Find("AfterPassive").GetComponent<UILabel>().text=((GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]+(double)0.01-(double)2)*(double)100).ToString("##.##")+" %";
+				GameObject.Find("BeforePassive").GetComponent<UILabel>().text=((GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]-2)*100).ToString("##.##")+" %";
+				GameObject.Find("AfterPassive").GetComponent<UILabel>().text=((GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]+0.01-2)*100).ToString("##.##")+" %";
 				GameObject.Find("PricePassive").GetComponent<UILabel>().text=(PassiveUpgradeFirstMoney[NowSelect-1]+PassiveUpgradeCount[NowSelect-1] * PassiveUpgradeRatioMoney[NowSelect-1]).ToString("#,##0")+" G";
 			}
 			else{
@@ -172,8 +172,8 @@ public class MoneyControl : MonoBehaviour {
 		}
 		else if(NowSelect==3){
 			if(GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1] <2.99){
-				GameObject.Find("BeforePassive").GetComponent<UILabel>().text=((GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]-(float)1)*(float)100).ToString("##.##")+" %";
-				GameObject.Find("AfterPassive").GetComponent<UILabel>().text=((GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]-(float)1+(double)0.02)*(double)100).ToString("##.##")+" %";
+				GameObject.Find("BeforePassive").GetComponent<UILabel>().text=((GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]-1)*100).ToString("##.##")+" %";
+				GameObject.Find("AfterPassive").GetComponent<UILabel>().text=((GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]-1+0.02)*100).ToString("##.##")+" %";
 				GameObject.Find("PricePassive").GetComponent<UILabel>().text=(PassiveUpgradeFirstMoney[NowSelect-1]+PassiveUpgradeCount[NowSelect-1] * PassiveUpgradeRatioMoney[NowSelect-1]).ToString("#,##0")+" G";
 			}
 			else{
@@ -184,8 +184,8 @@ public class MoneyControl : MonoBehaviour {
 		}
 		else if(NowSelect==4){
 			if(GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1] <2.99){
-				GameObject.Find("BeforePassive").GetComponent<UILabel>().text=((GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]-(float)1)*(float)100).ToString("##.##")+" %";
-				GameObject.Find("AfterPassive").GetComponent<UILabel>().text=((GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]-(float)1+(double)0.02)*(double)100).ToString("##.##")+" %";
+				GameObject.Find("BeforePassive").GetComponent<UILabel>().text=((GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]-1)*100).ToString("##.##")+" %";
+				GameObject.Find("AfterPassive").GetComponent<UILabel>().text=((GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]-1+0.02)*100).ToString("##.##")+" %";
 				GameObject.Find("PricePassive").GetComponent<UILabel>().text=(PassiveUpgradeFirstMoney[NowSelect-1]+PassiveUpgradeCount[NowSelect-1] * PassiveUpgradeRatioMoney[NowSelect-1]).ToString("#,##0")+" G";
 			}
 			else{
@@ -348,7 +348,7 @@ public class MoneyControl : MonoBehaviour {
 				if(TotalMoney>=PassiveUpgradeFirstMoney[NowSelect-1]+PassiveUpgradeCount[NowSelect-1] * PassiveUpgradeRatioMoney[NowSelect-1]){
 					MoneyMinus(PassiveUpgradeFirstMoney[NowSelect-1]+PassiveUpgradeCount[NowSelect-1] * PassiveUpgradeRatioMoney[NowSelect-1]);
 					PassiveUpgradeCount[NowSelect-1]++;
-					GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1] = GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]-(float)2;
+					GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1] = GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1]-2;
 					if(GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1] == 0){
 						testGPGMenu.postAchievement("warriorAbilityMAXAchievement");
 					}

@@ -908,25 +908,25 @@ public class PlayerControl : MonoBehaviour {
 		gos = GameObject.FindGameObjectsWithTag("PlayerTag");
 			foreach(GameObject go in gos){
 				if(FightNowIndex - go.GetComponent<PlayerMove>().FloorNowIndex <2 ){
-					if(go.name.ToString() == "H_1" ){
+					if(go.name == "H_1" ){
 						PassiveCheck[0] ++;
 					}
-					else if(go.name.ToString() == "H_2" ){
+					else if(go.name == "H_2" ){
 						PassiveCheck[1] ++;
 					}
-					else if(go.name.ToString() == "H_3" ){
+					else if(go.name == "H_3" ){
 						PassiveCheck[2] ++;
 					}
-					else if(go.name.ToString() == "H_4" ){
+					else if(go.name == "H_4" ){
 						PassiveCheck[3] ++;
 					}
-					else if(go.name.ToString() == "H_5" ){
+					else if(go.name == "H_5" ){
 						PassiveCheck[4] ++;
 					}
-					else if(go.name.ToString() == "H_6" ){
+					else if(go.name == "H_6" ){
 						PassiveCheck[5] ++;
 					}
-					else if(go.name.ToString() == "H_7" ){
+					else if(go.name == "H_7" ){
 						PassiveCheck[6] ++;
 					}
 				}  

@@ -97,7 +97,7 @@ public class PlayerMove : MonoBehaviour
 
         StateBaseAttack = 0;
 
-        string sname = name.ToString().Substring(2, 1);
+        string sname = name.Substring(2, 1);
 
         tempint = int.Parse(sname);
 
@@ -324,7 +324,7 @@ public class PlayerMove : MonoBehaviour
 						GameObject.Find ("GM").SendMessage ("MonsterDamaged", TempDamage);
 
 						GameObject.Find ("PlayerAttackEffect").transform.position = new Vector3 (transform.position.x + 0.3f * DirWalk, transform.position.y + 0.1f, transform.position.z);
-						GameObject.Find ("PlayerAttackEffect").SendMessage ("AttackEffectStart", name.ToString ());
+						GameObject.Find ("PlayerAttackEffect").SendMessage ("AttackEffectStart", name);
 
                         GameObject.Find("MonsterDamageLabel").SendMessage("MonsterDamageLabelEffectStart", TempDamage);
 					
@@ -338,7 +338,7 @@ public class PlayerMove : MonoBehaviour
 						GameObject.Find ("GM").SendMessage ("MonsterDamaged", TempDamage);
 
 						GameObject.Find("PlayerAttackEffect").transform.position = new Vector3(transform.position.x + 0.3f * DirWalk, transform.position.y + 0.1f, transform.position.z);
-						GameObject.Find("PlayerAttackEffect").SendMessage("AttackEffectStart", name.ToString());
+						GameObject.Find("PlayerAttackEffect").SendMessage("AttackEffectStart", name);
 
                         GameObject.Find("MonsterDamageLabel").SendMessage("MonsterDamageLabelEffectStart", TempDamage);
 					
@@ -348,7 +348,7 @@ public class PlayerMove : MonoBehaviour
 				{
 					GameObject.Find("PlayerMissEffect").SendMessage("MissEffectStart");
 					GameObject.Find("PlayerAttackEffect").transform.position = new Vector3(transform.position.x + 0.3f * DirWalk, transform.position.y + 0.1f, transform.position.z);
-					GameObject.Find("PlayerAttackEffect").SendMessage("AttackEffectStart", name.ToString());
+					GameObject.Find("PlayerAttackEffect").SendMessage("AttackEffectStart", name);
 				}
 				
 			}
@@ -375,15 +375,15 @@ public class PlayerMove : MonoBehaviour
     {
         animator.SetBool("AttackChk", true);
 
-        if (name.ToString() == "H_7")
+        if (name == "H_7")
         {
             GameObject.Find("PlayerMotionEffect").transform.position = new Vector3(transform.position.x + 0.22f * DirWalk, transform.position.y + 0.3f, transform.position.z);
         }
-        else if (name.ToString() == "H_3")
+        else if (name == "H_3")
         {
             GameObject.Find("PlayerMotionEffect").transform.position = new Vector3(transform.position.x + 0.35f * DirWalk, transform.position.y + 0.3f, transform.position.z);
         }
-        else if (name.ToString() == "H_6")
+        else if (name == "H_6")
         {
             GameObject.Find("PlayerMotionEffect").transform.position = new Vector3(transform.position.x + 0.45f * DirWalk, transform.position.y + 0.3f, transform.position.z);
         }
@@ -453,7 +453,7 @@ public class PlayerMove : MonoBehaviour
 						}
 
 						GameObject.Find ("PlayerAttackEffect").transform.position = new Vector3 (transform.position.x + 0.22f * DirWalk, transform.position.y + 0.1f, transform.position.z);
-						GameObject.Find ("PlayerAttackEffect").SendMessage ("AttackEffectStart", name.ToString ());
+						GameObject.Find ("PlayerAttackEffect").SendMessage ("AttackEffectStart", name);
 
 					
 					} 
@@ -499,7 +499,7 @@ public class PlayerMove : MonoBehaviour
 
 						GameObject.Find ("PlayerAttackEffect").transform.position = new Vector3 (transform.position.x + 0.22f * DirWalk, transform.position.y + 0.1f, transform.position.z);
 
-						GameObject.Find ("PlayerAttackEffect").SendMessage ("AttackEffectStart", name.ToString ());
+						GameObject.Find ("PlayerAttackEffect").SendMessage ("AttackEffectStart", name);
 
 
 					}
@@ -508,7 +508,7 @@ public class PlayerMove : MonoBehaviour
 				{
 					GameObject.Find("PlayerMissEffect").SendMessage("MissEffectStart");
 					GameObject.Find("PlayerAttackEffect").transform.position = new Vector3(transform.position.x + 0.22f * DirWalk, transform.position.y + 0.1f, transform.position.z);
-					GameObject.Find("PlayerAttackEffect").SendMessage("AttackEffectStart", name.ToString());
+					GameObject.Find("PlayerAttackEffect").SendMessage("AttackEffectStart", name);
 					SkillContinue = 0;
 				}
             }
@@ -547,7 +547,7 @@ public class PlayerMove : MonoBehaviour
         animator.SetBool("AttackChk", true);
 
 
-        if (name.ToString() == "H_6")
+        if (name == "H_6")
         {
             GameObject.Find("PlayerSpecialEffect").transform.position = new Vector3(transform.position.x + 0.25f * DirWalk, transform.position.y + 0.5f, transform.position.z);
 
@@ -558,7 +558,7 @@ public class PlayerMove : MonoBehaviour
             GameObject.Find("PlayerSpecialEffect2").SendMessage("SkillEffectStart", name);
             GameObject.Find("PlayerSpecialEffect3").SendMessage("SkillEffectStart", name);
         }
-        else if (name.ToString() == "H_7")
+        else if (name == "H_7")
         {
             GameObject.Find("PlayerSpecialEffect").transform.position = new Vector3(transform.position.x + 0.25f * DirWalk, transform.position.y + 0.5f, transform.position.z);
 
@@ -573,12 +573,12 @@ public class PlayerMove : MonoBehaviour
             GameObject.Find("PlayerSpecialEffect4").SendMessage("SkillEffectStart", name);
             GameObject.Find("PlayerSpecialEffect5").SendMessage("SkillEffectStart", name);
         }
-        else if (name.ToString() == "H_1")
+        else if (name == "H_1")
         {
             GameObject.Find("PlayerSpecialEffect").transform.position = new Vector3(transform.position.x + 0.33f * DirWalk, transform.position.y + 0.31f, transform.position.z);
             GameObject.Find("PlayerSpecialEffect").SendMessage("SkillEffectStart", name);
         }
-        else if (name.ToString() == "H_4")
+        else if (name == "H_4")
         {
             GameObject.Find("PlayerSpecialEffect").transform.position = new Vector3(transform.position.x + 0.33f * DirWalk, transform.position.y + 0.41f, transform.position.z);
             GameObject.Find("PlayerSpecialEffect").SendMessage("SkillEffectStart", name);
@@ -587,7 +587,7 @@ public class PlayerMove : MonoBehaviour
         {
             GameObject.Find("PlayerSpecialEffect").transform.position = new Vector3(transform.position.x + 0.25f * DirWalk, transform.position.y + 0.28f, transform.position.z);
 
-            GameObject.Find("PlayerSpecialEffect").SendMessage("SkillEffectStart", name.ToString());
+            GameObject.Find("PlayerSpecialEffect").SendMessage("SkillEffectStart", name);
         }
 
         
@@ -595,11 +595,11 @@ public class PlayerMove : MonoBehaviour
         tempVect3 = transform.position;
         tempVect4 = transform.TransformDirection(new Vector3(1 * DirWalk, 0, 0));
         float SpecialWidth = 7f;
-        if (name.ToString() == "H_6")
+        if (name == "H_6")
         {
             SpecialWidth = 20f;
         }
-        else if (name.ToString() == "H_7")
+        else if (name == "H_7")
         {
             SpecialWidth = 25f;
         }
@@ -619,10 +619,10 @@ public class PlayerMove : MonoBehaviour
 
 					GameObject.Find("PlayerAttackEffect").transform.position = new Vector3(transform.position.x + 0.22f * DirWalk, transform.position.y + 0.1f, transform.position.z);
 					
-					GameObject.Find("PlayerAttackEffect").SendMessage("AttackEffectStart", name.ToString());
+					GameObject.Find("PlayerAttackEffect").SendMessage("AttackEffectStart", name);
 
 
-					if (name.ToString() == "H_1")
+					if (name == "H_1")
 					{
 						int count=0;
 						for(int i=0;i<specialarr.Length;i++){
@@ -653,7 +653,7 @@ public class PlayerMove : MonoBehaviour
 							}
 						}
 					}
-					else if(name.ToString() == "H_2")
+					else if(name == "H_2")
 					{
 						int count=0;
 						for(int i=0;i<specialarr.Length;i++){
@@ -687,7 +687,7 @@ public class PlayerMove : MonoBehaviour
 							}
 						}
 					}
-					else if(name.ToString() == "H_3")
+					else if(name == "H_3")
 					{
 						int count=0;
 						for(int i=0;i<specialarr.Length;i++){
@@ -719,7 +719,7 @@ public class PlayerMove : MonoBehaviour
 							}
 						}
 					}
-					else if(name.ToString() == "H_4")
+					else if(name == "H_4")
 					{
 						int count=0;
 						for(int i=0;i<specialarr.Length;i++){
@@ -757,7 +757,7 @@ public class PlayerMove : MonoBehaviour
 							}
 						}
 					}
-					else if(name.ToString() == "H_5")
+					else if(name == "H_5")
 					{
 						int count=0;
 						for(int i=0;i<specialarr.Length;i++){
@@ -795,7 +795,7 @@ public class PlayerMove : MonoBehaviour
 							}
 						}
 					}
-					else if(name.ToString() == "H_6")
+					else if(name == "H_6")
 					{
                         Debug.Log("spe66666666");
 						int count=0;
@@ -842,7 +842,7 @@ public class PlayerMove : MonoBehaviour
 							}
 						}
 					}
-					else if(name.ToString() == "H_7")
+					else if(name == "H_7")
 					{
 						for (int i = 0; i < specialarr.Length; i++)
                         {
@@ -863,7 +863,7 @@ public class PlayerMove : MonoBehaviour
                     specialarr = GameObject.FindGameObjectsWithTag("MonsterTag").OrderBy(go => go.transform.position.x).ToArray();
                     specialarr = GameObject.FindGameObjectsWithTag("MonsterTag").OrderByDescending(go => go.GetComponent<MonsterMove>().FloorNowIndex).ToArray();
 
-					if (name.ToString() == "H_1")
+					if (name == "H_1")
 					{
                         if (specialarr.Length > 1)
                         {
@@ -885,7 +885,7 @@ public class PlayerMove : MonoBehaviour
                             }
                         }
 					}
-					else if(name.ToString() == "H_2")
+					else if(name == "H_2")
 					{
 						if(specialarr.Length>2){
 							int count=0;
@@ -908,7 +908,7 @@ public class PlayerMove : MonoBehaviour
 							}
 						}
 					}
-					else if(name.ToString() == "H_3")
+					else if(name == "H_3")
 					{
 						if(specialarr.Length>3){
 							int count=0;
@@ -937,7 +937,7 @@ public class PlayerMove : MonoBehaviour
 							}
 						}
 					}
-					else if(name.ToString() == "H_4")
+					else if(name == "H_4")
 					{
 						if(specialarr.Length>1){
 							int count=0;
@@ -956,7 +956,7 @@ public class PlayerMove : MonoBehaviour
 							}
 						}
 					}
-					else if(name.ToString() == "H_5")
+					else if(name == "H_5")
 					{
 						if(specialarr.Length>2){
 							int count=0;
@@ -979,7 +979,7 @@ public class PlayerMove : MonoBehaviour
 							}
 						}
 					}
-					else if(name.ToString() == "H_6")
+					else if(name == "H_6")
 					{
 						if(specialarr.Length>5){
 							int count=0;
@@ -1015,7 +1015,7 @@ public class PlayerMove : MonoBehaviour
 							}
 						}
 					}
-					else if(name.ToString() == "H_7")
+					else if(name == "H_7")
 					{
                         if (specialarr.Length > 0)
                         {
