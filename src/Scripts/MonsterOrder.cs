@@ -129,15 +129,11 @@ public class MonsterOrder : MonoBehaviour {
 		}
 		if (GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex % 25 == 0) {
 			for(int i=0; i<OrderList[24].Length; i++){
-				string p = OrderList[24][i];
-				GameObject pr = Resources.Load<GameObject>("Monster/"+p);
-				MonsterReadyList.Add(pr);
+				MonsterReadyList.Add(Resources.Load<GameObject>("Monster/"+OrderList[24][i]));
 			}
 		} else {
 			for(int i=0; i<OrderList[GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex % 25 - 1].Length; i++){
-				string p = OrderList[GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex % 25 - 1][i];
-				GameObject pr = Resources.Load<GameObject>("Monster/"+p);
-				MonsterReadyList.Add(pr);
+				MonsterReadyList.Add(Resources.Load<GameObject>("Monster/"+OrderList[GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex % 25 - 1][i]));
 			}
 		}
 		MonsterOrderCount = -1;

@@ -391,7 +391,6 @@ public class AttackEffect : MonoBehaviour {
 	void MotionEffectStart(string InputCount){	
 		if(SaveCount != null) animator.SetBool(SaveCount , true);			// 모션 이펙트
 		SaveCount = InputCount.Substring(0,3) + "_Motion_" + InputCount[3];
-		InputCount.Substring(0,3);
 		animator.SetBool(SaveCount , false);
 	}
 	

@@ -193,15 +193,12 @@ public class PlayerControl : MonoBehaviour {
     		GameObject.Find("UIController").GetComponent<MoneyControl>().TotalMoney = PlayerPrefs.GetInt("TotalMoney");                       		
     		    	
 	    	for(int i = 0; i<7; i++){
-	    		string temp = "AttackUpgradeCount" + i.ToString();
 	    		GameObject.Find("UIController").GetComponent<MoneyControl>().AttackUpgradeCount[i] = PlayerPrefs.GetInt("AttackUpgradeCount" + i.ToString());
 	    	}
 	    	for(int i = 0; i<7; i++){
-	    		string temp = "HPUpgradeCount" + i.ToString();
 	    		GameObject.Find("UIController").GetComponent<MoneyControl>().HPUpgradeCount[i] = PlayerPrefs.GetInt("HPUpgradeCount" + i.ToString());
 	    	}
 	    	for(int i = 0; i<7; i++){
-	    		string temp = "PassiveUpgradeCount" + i.ToString();
 	    		GameObject.Find("UIController").GetComponent<MoneyControl>().PassiveUpgradeCount[i] = PlayerPrefs.GetInt("PassiveUpgradeCount" + i.ToString());
 	    	}
 	    	for(int i = 0; i<7; i++){

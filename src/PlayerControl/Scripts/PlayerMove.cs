@@ -97,9 +97,7 @@ public class PlayerMove : MonoBehaviour
 
         StateBaseAttack = 0;
 
-        string sname = name.Substring(2, 1);
-
-        tempint = int.Parse(sname);
+        tempint = int.Parse(name.Substring(2, 1));
 
 
         PlayerDamage = GameObject.Find("UIController").GetComponent<MoneyControl>().AttackUpgradeFirst[tempint-1] + GameObject.Find("UIController").GetComponent<MoneyControl>().AttackUpgradeRatio[tempint-1] * GameObject.Find("UIController").GetComponent<MoneyControl>().AttackUpgradeCount[tempint-1] + GameObject.Find("UIController").GetComponent<MoneyControl>().AttackUpgradePlusFirst[tempint-1];
