@@ -94,62 +94,62 @@ public class TextMove : MonoBehaviour {
 			return;
 		}
 		
-		int pindex1 = Random.Range(7, 10);
+		int playerIndex1 = Random.Range(7, 10);
 	
-		if(pindex1 < gos.Length)
+		if(playerIndex1 < gos.Length)
 		{
-			int pindex2 = Random.Range(1,10);
-			TextPlayer[0] = gos[pindex1];
+			int textIndex1 = Random.Range(1,10);
+			TextPlayer[0] = gos[playerIndex1];
 			
-			TalkImage1.transform.position = gos[pindex1].transform.position;
+			TalkImage1.transform.position = gos[playerIndex1].transform.position;
 			
 			
-			TalkImage1.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[pindex1].name + "_text_" + pindex2);
+			TalkImage1.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[playerIndex1].name + "_text_" + textIndex1);
 			TalkImage1.renderer.enabled = true;
-			Debug.Log(nowLanguage + "/" + gos[pindex1].name + "_text_" + pindex2);
+			Debug.Log(nowLanguage + "/" + gos[playerIndex1].name + "_text_" + textIndex1);
 		}
 
-		int pindex = Random.Range(11, 16);
+		int playerIndex2 = Random.Range(11, 16);
 		
-		if(pindex < gos.Length)
+		if(playerIndex2 < gos.Length)
 		{
-			int pindex2 = Random.Range(1,10);
-			TextPlayer[1] = gos[pindex];
+			int textIndex2 = Random.Range(1,10);
+			TextPlayer[1] = gos[playerIndex2];
 			
-			TalkImage2.transform.position = gos[pindex].transform.position;
+			TalkImage2.transform.position = gos[playerIndex2].transform.position;
 			
 			
-			TalkImage2.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[pindex].name + "_text_" + pindex2);
+			TalkImage2.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[playerIndex2].name + "_text_" + textIndex2);
 			TalkImage2.renderer.enabled = true;
 		}
 		
 		
-		int pindex3 = Random.Range(17, 22);
+		int playerIndex3 = Random.Range(17, 22);
 	
-		if(pindex3 < gos.Length)
+		if(playerIndex3 < gos.Length)
 		{
-			int pindex4 = Random.Range(1,10);
-			TextPlayer[2] = gos[pindex3];
+			int textIndex3 = Random.Range(1,10);
+			TextPlayer[2] = gos[playerIndex3];
 			
-			TalkImage3.transform.position = gos[pindex3].transform.position;
+			TalkImage3.transform.position = gos[playerIndex3].transform.position;
 			
 			
-			TalkImage3.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[pindex3].name + "_text_" + pindex4);
+			TalkImage3.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[playerIndex3].name + "_text_" + textIndex3);
 			TalkImage3.renderer.enabled = true;
 		}
 		
 		
-		int pindex5 = Random.Range(23, 25);
+		int playerIndex4 = Random.Range(23, 25);
 	
-		if(pindex5 < gos.Length)
+		if(playerIndex4 < gos.Length)
 		{
-			int pindex6 = Random.Range(1,10);
-			TextPlayer[3] = gos[pindex5];
+			int textIndex4 = Random.Range(1,10);
+			TextPlayer[3] = gos[playerIndex4];
 			
-			TalkImage4.transform.position = gos[pindex5].transform.position;
+			TalkImage4.transform.position = gos[playerIndex4].transform.position;
 			
 			
-			TalkImage4.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[pindex5].name + "_text_" + pindex6);
+			TalkImage4.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[playerIndex4].name + "_text_" + textIndex4);
 			TalkImage4.renderer.enabled = true;
 		}
 		
@@ -179,17 +179,17 @@ public class TextMove : MonoBehaviour {
 				return;
 			}
 			
-			int pindex1 = Random.Range(7, 10);
+			int playerIndex1 = Random.Range(7, 10);
 		
-			if(pindex1 < gos.Length)
+			if(playerIndex1 < gos.Length)
 			{
-				int pindex2 = Random.Range(1,10);
-				TextPlayer[0] = gos[pindex1];
+				int textIndex1 = Random.Range(1,10);
+				TextPlayer[0] = gos[playerIndex1];
 				
-				TalkImage1.transform.position = gos[pindex1].transform.position;
+				TalkImage1.transform.position = gos[playerIndex1].transform.position;
 				
 				
-				TalkImage1.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[pindex1].name + "_text_" + pindex2);
+				TalkImage1.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[playerIndex1].name + "_text_" + textIndex1);
 				TalkImage1.renderer.enabled = true;
 			}
 		}
@@ -198,17 +198,17 @@ public class TextMove : MonoBehaviour {
 		if(imagechangecount2 == 0) {
 			gos = GameObject.FindGameObjectsWithTag("PlayerTag").OrderBy(go => go.GetComponent<PlayerMove>().BirthTime).ToArray();
 			
-			int pindex = Random.Range(11, 16);
+			int playerIndex2 = Random.Range(11, 16);
 			
-			if(pindex < gos.Length)
+			if(playerIndex2 < gos.Length)
 			{
-				int pindex2 = Random.Range(1,10);
-				TextPlayer[1] = gos[pindex];
+				int textIndex2 = Random.Range(1,10);
+				TextPlayer[1] = gos[playerIndex2];
 				
-				TalkImage2.transform.position = gos[pindex].transform.position;
+				TalkImage2.transform.position = gos[playerIndex2].transform.position;
 				
 				
-				TalkImage2.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[pindex].name + "_text_" + pindex2);
+				TalkImage2.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[playerIndex2].name + "_text_" + textIndex2);
 				TalkImage2.renderer.enabled = true;
 			}
 		}
@@ -216,17 +216,17 @@ public class TextMove : MonoBehaviour {
 		if(imagechangecount3 == 0) {
 			gos = GameObject.FindGameObjectsWithTag("PlayerTag").OrderBy(go => go.GetComponent<PlayerMove>().BirthTime).ToArray();
 
-			int pindex3 = Random.Range(17, 22);
+			int playerIndex3 = Random.Range(17, 22);
 		
-			if(pindex3 < gos.Length)
+			if(playerIndex3 < gos.Length)
 			{
-				int pindex4 = Random.Range(1,10);
-				TextPlayer[2] = gos[pindex3];
+				int textIndex3 = Random.Range(1,10);
+				TextPlayer[2] = gos[playerIndex3];
 				
-				TalkImage3.transform.position = gos[pindex3].transform.position;
+				TalkImage3.transform.position = gos[playerIndex3].transform.position;
 				
 				
-				TalkImage3.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[pindex3].name + "_text_" + pindex4);
+				TalkImage3.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[playerIndex3].name + "_text_" + textIndex3);
 				TalkImage3.renderer.enabled = true;
 			}
 		}
@@ -234,17 +234,17 @@ public class TextMove : MonoBehaviour {
 		if(imagechangecount4 == 0) {
 			gos = GameObject.FindGameObjectsWithTag("PlayerTag").OrderBy(go => go.GetComponent<PlayerMove>().BirthTime).ToArray();
 
-			int pindex5 = Random.Range(23, 25);
+			int playerIndex4 = Random.Range(23, 25);
 		
-			if(pindex5 < gos.Length)
+			if(playerIndex4 < gos.Length)
 			{
-				int pindex6 = Random.Range(1,10);
-				TextPlayer[3] = gos[pindex5];
+				int textIndex4 = Random.Range(1,10);
+				TextPlayer[3] = gos[playerIndex4];
 				
-				TalkImage4.transform.position = gos[pindex5].transform.position;
+				TalkImage4.transform.position = gos[playerIndex4].transform.position;
 				
 				
-				TalkImage4.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[pindex5].name + "_text_" + pindex6);
+				TalkImage4.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(nowLanguage + "/" + gos[playerIndex4].name + "_text_" + textIndex4);
 				TalkImage4.renderer.enabled = true;
 			}
 		}

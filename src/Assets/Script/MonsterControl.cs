@@ -94,9 +94,9 @@ public class MonsterControl : MonoBehaviour {
 	int IsInsert(int dir) {
 		if(dir == 1) { // 오른쪽 소환 가능한지 체크
 			gos = GameObject.FindGameObjectsWithTag("MonsterTag");
-			foreach (GameObject gos_ in gos) { // 몬스터가 일정거리 이내에 있는지 검사
-				if(FightNowIndex == gos_.GetComponent<MonsterMove>().FloorNowIndex && gos_.GetComponent<MonsterMove>().MonsterHp > 0) {
-					if( GameObject.Find("PlayerRight").transform.position.x - gos_.transform.position.x < MonsterSpace || Time.time - OldTime < MonsterRegen ) { // 현재 몬스터가 갈 수 있는 거리 상의 몬스터가 있거나 몬스터 생성 딜레이가 끝나지 않았다면 확인
+			foreach (GameObject go in gos) { // 몬스터가 일정거리 이내에 있는지 검사
+				if(FightNowIndex == go.GetComponent<MonsterMove>().FloorNowIndex && go.GetComponent<MonsterMove>().MonsterHp > 0) {
+					if( GameObject.Find("PlayerRight").transform.position.x - go.transform.position.x < MonsterSpace || Time.time - OldTime < MonsterRegen ) { // 현재 몬스터가 갈 수 있는 거리 상의 몬스터가 있거나 몬스터 생성 딜레이가 끝나지 않았다면 확인
 						return -1; // return 0해서 소환을 장려해서는 안됨
 					}
 				}
@@ -106,9 +106,9 @@ public class MonsterControl : MonoBehaviour {
 		}
 		else if(dir == 2) { // 왼쪽 소환 가능한지 체크
 			gos = GameObject.FindGameObjectsWithTag("MonsterTag");
-			foreach (GameObject gos_ in gos) { // 몬스터가 일정거리 이내에 있는지 검사
-				if(FightNowIndex == gos_.GetComponent<MonsterMove>().FloorNowIndex && gos_.GetComponent<MonsterMove>().MonsterHp > 0) {
-					if( GameObject.Find("PlayerLeft").transform.position.x - gos_.transform.position.x > (-1) * MonsterSpace || Time.time - OldTime < MonsterRegen ) { // 현재 몬스터가 갈 수 있는 거리 상의 몬스터가 있거나 몬스터 생성 딜레이가 끝나지 않았다면 확인
+			foreach (GameObject go in gos) { // 몬스터가 일정거리 이내에 있는지 검사
+				if(FightNowIndex == go.GetComponent<MonsterMove>().FloorNowIndex && go.GetComponent<MonsterMove>().MonsterHp > 0) {
+					if( GameObject.Find("PlayerLeft").transform.position.x - go.transform.position.x > (-1) * MonsterSpace || Time.time - OldTime < MonsterRegen ) { // 현재 몬스터가 갈 수 있는 거리 상의 몬스터가 있거나 몬스터 생성 딜레이가 끝나지 않았다면 확인
 						return -1; // return 0해서 소환을 장려해서는 안됨
 					}
 				}
@@ -121,31 +121,31 @@ public class MonsterControl : MonoBehaviour {
 	
 	void MonsterStop() { // 몬스터 전부 멈추는 함수
 		gos = GameObject.FindGameObjectsWithTag("MonsterTag");
-		foreach (GameObject gos_ in gos) {
-			gos_.SendMessage("MonsterStop");
+		foreach (GameObject go in gos) {
+			go.SendMessage("MonsterStop");
 		}
 	}
 
 	void MonsterAllStop() { // 몬스터 전부 멈추고 애니메이션 정지시키는 함수
 		gos = GameObject.FindGameObjectsWithTag("MonsterTag");
-		foreach (GameObject gos_ in gos) {
-			gos_.SendMessage("MonsterStop");
-			gos_.SendMessage("StopAni");
+		foreach (GameObject go in gos) {
+			go.SendMessage("MonsterStop");
+			go.SendMessage("StopAni");
 		}
 	}
 	
 	void MonsterAllReGo() { // 몬스터 전부 다시 걷게 하는 함수
 		gos = GameObject.FindGameObjectsWithTag("MonsterTag");
-		foreach (GameObject gos_ in gos) {
-			gos_.SendMessage("MonsterWalk");
+		foreach (GameObject go in gos) {
+			go.SendMessage("MonsterWalk");
 		}
 	}
 	
 	void MonsterDamaged(int InputDamage) { // 맨 앞 몬스터의 체력 감소시키기
 		gos = GameObject.FindGameObjectsWithTag("MonsterTag");
-		foreach (GameObject gos_ in gos) {
-			if(gos_.GetComponent<MonsterMove>().StateFront == 1) {
-				gos_.SendMessage("MonsterDamaged", InputDamage);
+		foreach (GameObject go in gos) {
+			if(go.GetComponent<MonsterMove>().StateFront == 1) {
+				go.SendMessage("MonsterDamaged", InputDamage);
 				break;
 			}
 		}
@@ -154,16 +154,16 @@ public class MonsterControl : MonoBehaviour {
 	void MonsterAllDown() { // 몬스터 전부 승리 처리시키기
 		StateMakingMonster = 0; // 몬스터 생성 중지
 		gos = GameObject.FindGameObjectsWithTag("MonsterTag");
-		foreach (GameObject gos_ in gos) {
-			gos_.SendMessage("MonsterWin");
+		foreach (GameObject go in gos) {
+			go.SendMessage("MonsterWin");
 		}
 	}
 	
 	void MonsterAllDie() { // 몬스터 전부 삭제시키기
 		StateMakingMonster = 0; // 몬스터 생성 중지
 		gos = GameObject.FindGameObjectsWithTag("MonsterTag");
-		foreach (GameObject gos_ in gos) {
-			gos_.SendMessage("DestoryMe2");
+		foreach (GameObject go in gos) {
+			go.SendMessage("DestoryMe2");
 		}
 	}
 

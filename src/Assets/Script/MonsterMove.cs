@@ -102,16 +102,16 @@ public class MonsterMove : MonoBehaviour
     IEnumerator MonsterRay()
     {
         yield return new WaitForFixedUpdate();
-        float tempray = 1f;
+        float ray_range = 1f;
         if (FloorNowIndex % 2 == 0)
         {
             Vector3 ray_position = transform.position;
-            Vector3 ray_direction_R = transform.TransformDirection(1, 0, 0);
+            Vector3 ray_direction = transform.TransformDirection(1, 0, 0);
             if (transform.name == "M_S05")
             {
-                tempray = 2f;
+                ray_range = 2f;
             }
-            if (Physics.Raycast(ray_position, ray_direction_R, out hit_0, 0.1f * tempray))
+            if (Physics.Raycast(ray_position, ray_direction, out hit_0, 0.1f * ray_range))
             {
                 if (hit_0.collider.name.Contains("M_") && hit_0.transform.position.x > transform.position.x)
                 {
@@ -152,13 +152,13 @@ public class MonsterMove : MonoBehaviour
         else if (FloorNowIndex % 2 == 1)
         {
             Vector3 ray_position = transform.position;
-            Vector3 ray_direction_R = transform.TransformDirection(-1, 0, 0);
+            Vector3 ray_direction = transform.TransformDirection(-1, 0, 0);
             if (transform.name == "M_S05")
             {
-                tempray = 2f;
+                ray_range = 2f;
             }
 
-            if (Physics.Raycast(ray_position, ray_direction_R, out hit_0, 0.1f * tempray))
+            if (Physics.Raycast(ray_position, ray_direction, out hit_0, 0.1f * ray_range))
             {
                 if (hit_0.collider.name.Contains("M_") && hit_0.transform.position.x < transform.position.x)
                 {

@@ -7,8 +7,8 @@ public class AttackEffect : MonoBehaviour {
 	// Use this for initialization
 	
 	public Animator animator;
-	private string SaveCount;	//모션 이펙트 저장용
-	private string SpecialSaveCount;	//스킬 이펙트 저장용
+	private string SaveMotion;	//모션 이펙트 저장용
+	private string SaveSpecial;	//스킬 이펙트 저장용
 	private GameObject[] gos;
 	
 	private GameObject TempMonsterObj;
@@ -147,7 +147,7 @@ public class AttackEffect : MonoBehaviour {
 		animator.SetBool("M_All_Cri", true);
 	}
 	
-	IEnumerator MonsterDamageLabelEffectStart(int InputCount){
+	IEnumerator MonsterDamageLabelEffectStart(int InputDamage){
 		if(GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex%2 == 1){
 			gos = GameObject.FindGameObjectsWithTag("MonsterTag").OrderBy(go => go.transform.position.x).ToArray();
 		}else{
@@ -158,7 +158,7 @@ public class AttackEffect : MonoBehaviour {
 			TempMonsterObj = gos[0];
 		}
 		if(TempMonsterObj!=null){
-			GameObject.Find("MonsterDamageLabel0").GetComponent<SpriteText>().Text = InputCount.ToString();
+			GameObject.Find("MonsterDamageLabel0").GetComponent<SpriteText>().Text = InputDamage.ToString();
 			GameObject.Find("MonsterDamageLabel0").transform.position = 
 				new Vector3(TempMonsterObj.transform.position.x - TempMonsterObj.GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,TempMonsterObj.transform.position.y+0.28f ,TempMonsterObj.transform.position.z);
 		}
@@ -174,7 +174,7 @@ public class AttackEffect : MonoBehaviour {
 		
 	}
 	
-	IEnumerator MonsterSpecialDamageLabelEffectStart(int InputCount){
+	IEnumerator MonsterSpecialDamageLabelEffectStart(int InputDamage){
 		GameObject[] specialarr;
 		if(GameObject.Find("GM").GetComponent<PlayerControl>().FightNowIndex%2 == 1){
 			specialarr =  GameObject.FindGameObjectsWithTag("MonsterTag").OrderBy(go => go.transform.position.x).ToArray();
@@ -186,7 +186,7 @@ public class AttackEffect : MonoBehaviour {
 		
 		if(transform.name == "MonsterDamageLabel"){
 			if(specialarr[0]!=null){
-				GameObject.Find("MonsterDamageLabel").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel").transform.position = 
 					new Vector3(specialarr[0].transform.position.x - specialarr[0].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[0].transform.position.y+0.28f ,specialarr[0].transform.position.z);
 				GameObject.Find("MonsterDamageLabel").renderer.enabled = true;
@@ -194,7 +194,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel1"){
 			if(specialarr[1]!=null){
-				GameObject.Find("MonsterDamageLabel1").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel1").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel1").transform.position = 
 					new Vector3(specialarr[1].transform.position.x - specialarr[1].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[1].transform.position.y+0.38f ,specialarr[1].transform.position.z);
 				GameObject.Find("MonsterDamageLabel1").renderer.enabled = true;
@@ -202,7 +202,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel2"){
 			if(specialarr[2]!=null){
-				GameObject.Find("MonsterDamageLabel2").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel2").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel2").transform.position = 
 					new Vector3(specialarr[2].transform.position.x - specialarr[2].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[2].transform.position.y+0.48f ,specialarr[2].transform.position.z);
 				GameObject.Find("MonsterDamageLabel2").renderer.enabled = true;
@@ -210,7 +210,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel3"){
 			if(specialarr[3]!=null){
-				GameObject.Find("MonsterDamageLabel3").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel3").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel3").transform.position = 
 					new Vector3(specialarr[3].transform.position.x - specialarr[3].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[3].transform.position.y+0.58f ,specialarr[3].transform.position.z);
 				GameObject.Find("MonsterDamageLabel3").renderer.enabled = true;
@@ -218,7 +218,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel4"){
 			if(specialarr[4]!=null){
-				GameObject.Find("MonsterDamageLabel4").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel4").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel4").transform.position = 
 					new Vector3(specialarr[4].transform.position.x - specialarr[4].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[4].transform.position.y+0.68f ,specialarr[4].transform.position.z);
 				GameObject.Find("MonsterDamageLabel4").renderer.enabled = true;
@@ -226,7 +226,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel5"){
 			if(specialarr[5]!=null){
-				GameObject.Find("MonsterDamageLabel5").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel5").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel5").transform.position = 
 					new Vector3(specialarr[5].transform.position.x - specialarr[5].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[5].transform.position.y+0.78f ,specialarr[5].transform.position.z);
 				GameObject.Find("MonsterDamageLabel5").renderer.enabled = true;
@@ -234,7 +234,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel6"){
 			if(specialarr[6]!=null){
-				GameObject.Find("MonsterDamageLabel6").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel6").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel6").transform.position = 
 					new Vector3(specialarr[6].transform.position.x - specialarr[6].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[6].transform.position.y+0.88f ,specialarr[6].transform.position.z);
 				GameObject.Find("MonsterDamageLabel6").renderer.enabled = true;
@@ -242,7 +242,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel7"){
 			if(specialarr[7]!=null){
-				GameObject.Find("MonsterDamageLabel7").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel7").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel7").transform.position = 
 					new Vector3(specialarr[7].transform.position.x - specialarr[7].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[7].transform.position.y+0.98f ,specialarr[7].transform.position.z);
 				GameObject.Find("MonsterDamageLabel7").renderer.enabled = true;
@@ -250,7 +250,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel8"){
 			if(specialarr[8]!=null){
-				GameObject.Find("MonsterDamageLabel8").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel8").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel8").transform.position = 
 					new Vector3(specialarr[8].transform.position.x - specialarr[8].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[8].transform.position.y+1.08f ,specialarr[8].transform.position.z);
 				GameObject.Find("MonsterDamageLabel8").renderer.enabled = true;
@@ -258,7 +258,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel9"){
 			if(specialarr[9]!=null){
-				GameObject.Find("MonsterDamageLabel9").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel9").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel9").transform.position = 
 					new Vector3(specialarr[9].transform.position.x - specialarr[9].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[9].transform.position.y+1.18f ,specialarr[9].transform.position.z);
 				GameObject.Find("MonsterDamageLabel9").renderer.enabled = true;
@@ -271,7 +271,7 @@ public class AttackEffect : MonoBehaviour {
 		
 		if(transform.name == "MonsterDamageLabel"){
 			if(specialarr[0]!=null){
-				GameObject.Find("MonsterDamageLabel").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel").transform.position = 
 					new Vector3(specialarr[0].transform.position.x - specialarr[0].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[0].transform.position.y+0.28f ,specialarr[0].transform.position.z);
 				GameObject.Find("MonsterDamageLabel").rigidbody.velocity = new Vector3(0,0,0);
@@ -279,7 +279,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel1"){
 			if(specialarr[1]!=null){
-				GameObject.Find("MonsterDamageLabel1").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel1").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel1").transform.position = 
 					new Vector3(specialarr[1].transform.position.x - specialarr[1].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[1].transform.position.y+0.28f ,specialarr[1].transform.position.z);
 				GameObject.Find("MonsterDamageLabel1").rigidbody.velocity = new Vector3(0,0,0);
@@ -287,7 +287,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel2"){
 			if(specialarr[2]!=null){
-				GameObject.Find("MonsterDamageLabel2").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel2").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel2").transform.position = 
 					new Vector3(specialarr[2].transform.position.x - specialarr[2].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[2].transform.position.y+0.28f ,specialarr[2].transform.position.z);
 				GameObject.Find("MonsterDamageLabel2").rigidbody.velocity = new Vector3(0,0,0);
@@ -295,7 +295,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel3"){
 			if(specialarr[3]!=null){
-				GameObject.Find("MonsterDamageLabel3").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel3").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel3").transform.position = 
 					new Vector3(specialarr[3].transform.position.x - specialarr[3].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[3].transform.position.y+0.28f ,specialarr[3].transform.position.z);
 				GameObject.Find("MonsterDamageLabel3").rigidbody.velocity = new Vector3(0,0,0);
@@ -303,7 +303,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel4"){
 			if(specialarr[4]!=null){
-				GameObject.Find("MonsterDamageLabel4").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel4").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel4").transform.position = 
 					new Vector3(specialarr[4].transform.position.x - specialarr[4].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[4].transform.position.y+0.28f ,specialarr[4].transform.position.z);
 				GameObject.Find("MonsterDamageLabel4").rigidbody.velocity = new Vector3(0,0,0);
@@ -311,7 +311,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel5"){
 			if(specialarr[5]!=null){
-				GameObject.Find("MonsterDamageLabel5").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel5").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel5").transform.position = 
 					new Vector3(specialarr[5].transform.position.x - specialarr[5].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[5].transform.position.y+0.28f ,specialarr[5].transform.position.z);
 				GameObject.Find("MonsterDamageLabel5").rigidbody.velocity = new Vector3(0,0,0);
@@ -319,7 +319,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel6"){
 			if(specialarr[6]!=null){
-				GameObject.Find("MonsterDamageLabel6").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel6").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel6").transform.position = 
 					new Vector3(specialarr[6].transform.position.x - specialarr[6].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[6].transform.position.y+0.28f ,specialarr[6].transform.position.z);
 				GameObject.Find("MonsterDamageLabel6").rigidbody.velocity = new Vector3(0,0,0);
@@ -327,7 +327,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel7"){
 			if(specialarr[7]!=null){
-				GameObject.Find("MonsterDamageLabel7").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel7").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel7").transform.position = 
 					new Vector3(specialarr[7].transform.position.x - specialarr[7].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[7].transform.position.y+0.28f ,specialarr[7].transform.position.z);
 				GameObject.Find("MonsterDamageLabel7").rigidbody.velocity = new Vector3(0,0,0);
@@ -335,7 +335,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel8"){
 			if(specialarr[8]!=null){
-				GameObject.Find("MonsterDamageLabel8").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel8").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel8").transform.position = 
 					new Vector3(specialarr[8].transform.position.x - specialarr[8].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[8].transform.position.y+0.28f ,specialarr[8].transform.position.z);
 				GameObject.Find("MonsterDamageLabel8").rigidbody.velocity = new Vector3(0,0,0);
@@ -343,7 +343,7 @@ public class AttackEffect : MonoBehaviour {
 			}
 		}else if(transform.name == "MonsterDamageLabel9"){
 			if(specialarr[9]!=null){
-				GameObject.Find("MonsterDamageLabel9").GetComponent<SpriteText>().Text = InputCount.ToString();
+				GameObject.Find("MonsterDamageLabel9").GetComponent<SpriteText>().Text = InputDamage.ToString();
 				GameObject.Find("MonsterDamageLabel9").transform.position = 
 					new Vector3(specialarr[9].transform.position.x - specialarr[9].GetComponent<MonsterMove>().DirWalk*(-1)*0.1f ,specialarr[9].transform.position.y+0.28f ,specialarr[9].transform.position.z);
 				GameObject.Find("MonsterDamageLabel9").rigidbody.velocity = new Vector3(0,0,0);
@@ -361,40 +361,40 @@ public class AttackEffect : MonoBehaviour {
 		
 	
 		
-	void SkillEffectStart(string InputCount){
-		if(SpecialSaveCount != null) animator.SetBool(SpecialSaveCount ,true);
-		SpecialSaveCount = InputCount.Substring(0,3) + "_Special";
-		animator.SetBool(SpecialSaveCount ,false);
-		if(InputCount.Substring(0,3) == "H_1"){
+	void SkillEffectStart(string InputName){
+		if(SaveSpecial != null) animator.SetBool(SaveSpecial ,true);
+		SaveSpecial = InputName.Substring(0,3) + "_Special";
+		animator.SetBool(SaveSpecial ,false);
+		if(InputName.Substring(0,3) == "H_1"){
 			GameObject.Find("SoundManager").SendMessage("SoundPlay","SpecialH1") ;
-		}else if(InputCount.Substring(0,3) == "H_2"){
+		}else if(InputName.Substring(0,3) == "H_2"){
 			GameObject.Find("SoundManager").SendMessage("SoundPlay","SpecialH2") ;
-		}else if(InputCount.Substring(0,3) == "H_3"){
+		}else if(InputName.Substring(0,3) == "H_3"){
 			GameObject.Find("SoundManager").SendMessage("SoundPlay","SpecialH3") ;
-		}else if(InputCount.Substring(0,3) == "H_4"){
+		}else if(InputName.Substring(0,3) == "H_4"){
 			GameObject.Find("SoundManager").SendMessage("SoundPlay","SpecialH4") ;
-		}else if(InputCount.Substring(0,3) == "H_5"){
+		}else if(InputName.Substring(0,3) == "H_5"){
 			GameObject.Find("SoundManager").SendMessage("SoundPlay","SpecialH5") ;
-		}else if(InputCount.Substring(0,3) == "H_6"){
+		}else if(InputName.Substring(0,3) == "H_6"){
 			GameObject.Find("SoundManager").SendMessage("SoundPlay","SpecialH6") ;
-		}else if(InputCount.Substring(0,3) == "H_7"){
+		}else if(InputName.Substring(0,3) == "H_7"){
 			GameObject.Find("SoundManager").SendMessage("SoundPlay","SpecialH7") ;
 		}
 	} // 스킬 이펙트
 	
 	void SkillEffectEnd(){										 	// 스킬 이펙트 종료
-		animator.SetBool(SpecialSaveCount ,true);
+		animator.SetBool(SaveSpecial ,true);
 	}
 	
 	
 	
-	void MotionEffectStart(string InputCount){	
-		if(SaveCount != null) animator.SetBool(SaveCount , true);			// 모션 이펙트
-		SaveCount = InputCount.Substring(0,3) + "_Motion_" + InputCount[3];
-		animator.SetBool(SaveCount , false);
+	void MotionEffectStart(string InputName){	
+		if(SaveMotion != null) animator.SetBool(SaveMotion , true);			// 모션 이펙트
+		SaveMotion = InputName.Substring(0,3) + "_Motion_" + InputName[3];
+		animator.SetBool(SaveMotion , false);
 	}
 	
 	void MotionEffectEnd(){											// 모션 이펙트 종료
-		animator.SetBool(SaveCount , true);
+		animator.SetBool(SaveMotion , true);
 	}
 }

@@ -214,14 +214,14 @@ public class GameStart : MonoBehaviour {
 		SoundSet.SetActive (false);
 		CodeSet.SetActive (false);
 
-		GameObject PrincesSet = GameObject.Find ("PrincessSet");
-		if (PrincesSet.transform.GetChild(0).gameObject.activeSelf) {
+		GameObject PrincessSet = GameObject.Find ("PrincessSet");
+		if (PrincessSet.transform.GetChild(0).gameObject.activeSelf) {
 			GameObject.Find ("GameFeat").SendMessage ("GameFeatIconOpen");
 		}
 
-		for (int i = 0; i < PrincesSet.transform.childCount; i++)
+		for (int i = 0; i < PrincessSet.transform.childCount; i++)
 		{
-			PrincesSet.transform.GetChild(i).gameObject.SetActive(false);
+			PrincessSet.transform.GetChild(i).gameObject.SetActive(false);
 		}
 
 		GameObject BuyUiGrid = GameObject.Find ("UIGrid");		

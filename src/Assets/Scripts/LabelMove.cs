@@ -46,7 +46,7 @@ public class LabelMove : MonoBehaviour {
 
 	void Update () {
 		if (isMoving) return;
-		float TempMin = -99999;
+		float TempPoint = -99999;
 		gos = GameObject.FindGameObjectsWithTag("PlayerTag"); 
 		foreach(GameObject player in gos)
 		{
@@ -56,28 +56,28 @@ public class LabelMove : MonoBehaviour {
 				
 				if(GetComponent<PlayerControl>().FightNowIndex % 2 == 0)
 				{
-					if(TempMin == -99999 && player.GetComponent<PlayerMove>().FloorNowIndex == GameObject.Find ("GM").GetComponent<PlayerControl>().FightNowIndex)
+					if(TempPoint == -99999 && player.GetComponent<PlayerMove>().FloorNowIndex == GameObject.Find ("GM").GetComponent<PlayerControl>().FightNowIndex)
 					{
-						TempMin = player.transform.position.x;
+						TempPoint = player.transform.position.x;
 						TempObj = player;
 					}
-					else if(TempMin > player.transform.position.x && player.GetComponent<PlayerMove>().FloorNowIndex == GameObject.Find ("GM").GetComponent<PlayerControl>().FightNowIndex)
+					else if(TempPoint > player.transform.position.x && player.GetComponent<PlayerMove>().FloorNowIndex == GameObject.Find ("GM").GetComponent<PlayerControl>().FightNowIndex)
 					{
-						TempMin = player.transform.position.x;
+						TempPoint = player.transform.position.x;
 						TempObj = player;
 					}
 				}
 				
 				else if(GetComponent<PlayerControl>().FightNowIndex % 2 == 1)
 				{
-					if(TempMin == -99999 && player.GetComponent<PlayerMove>().FloorNowIndex == GameObject.Find ("GM").GetComponent<PlayerControl>().FightNowIndex)
+					if(TempPoint == -99999 && player.GetComponent<PlayerMove>().FloorNowIndex == GameObject.Find ("GM").GetComponent<PlayerControl>().FightNowIndex)
 					{
-						TempMin = player.transform.position.x;
+						TempPoint = player.transform.position.x;
 						TempObj = player;
 					}
-					else if(TempMin < player.transform.position.x && player.GetComponent<PlayerMove>().FloorNowIndex == GameObject.Find ("GM").GetComponent<PlayerControl>().FightNowIndex)
+					else if(TempPoint < player.transform.position.x && player.GetComponent<PlayerMove>().FloorNowIndex == GameObject.Find ("GM").GetComponent<PlayerControl>().FightNowIndex)
 					{
-						TempMin = player.transform.position.x;
+						TempPoint = player.transform.position.x;
 						TempObj = player;
 					}
 				}

@@ -54,7 +54,7 @@ public class PlayerMove : MonoBehaviour
     private GameObject[] gos;
     private GameObject[] specialarr;
 
-    private Vector3 tempVect1, tempVect2, tempVect3, tempVect4;
+    private Vector3 rayOrigin, rayDirection, attackRayOrigin, attackRayDirection;
 
     private bool RightSwitch;
 
@@ -68,7 +68,7 @@ public class PlayerMove : MonoBehaviour
     public float PreviousAttackPlusPercent;
     public float PreviousSpeedPlusPercent;
 
-    int tempint;
+    int HeroNumber;
 
     public float NomalAttackRandomRange;
     public float ComboAttackRandomRange;
@@ -97,13 +97,13 @@ public class PlayerMove : MonoBehaviour
 
         StateBaseAttack = 0;
 
-        tempint = int.Parse(name.Substring(2, 1));
+        HeroNumber = int.Parse(name.Substring(2, 1));
 
 
-        PlayerDamage = GameObject.Find("UIController").GetComponent<MoneyControl>().AttackUpgradeFirst[tempint-1] + GameObject.Find("UIController").GetComponent<MoneyControl>().AttackUpgradeRatio[tempint-1] * GameObject.Find("UIController").GetComponent<MoneyControl>().AttackUpgradeCount[tempint-1] + GameObject.Find("UIController").GetComponent<MoneyControl>().AttackUpgradePlusFirst[tempint-1];
-        PlayerPullHp = GameObject.Find("UIController").GetComponent<MoneyControl>().HPUpgradeFirst[tempint-1] + GameObject.Find("UIController").GetComponent<MoneyControl>().HPUpgradeRatio[tempint-1] * GameObject.Find("UIController").GetComponent<MoneyControl>().HPUpgradeCount[tempint-1] + GameObject.Find("UIController").GetComponent<MoneyControl>().HPUpgradePlusFirst[tempint-1];
+        PlayerDamage = GameObject.Find("UIController").GetComponent<MoneyControl>().AttackUpgradeFirst[HeroNumber-1] + GameObject.Find("UIController").GetComponent<MoneyControl>().AttackUpgradeRatio[HeroNumber-1] * GameObject.Find("UIController").GetComponent<MoneyControl>().AttackUpgradeCount[HeroNumber-1] + GameObject.Find("UIController").GetComponent<MoneyControl>().AttackUpgradePlusFirst[HeroNumber-1];
+        PlayerPullHp = GameObject.Find("UIController").GetComponent<MoneyControl>().HPUpgradeFirst[HeroNumber-1] + GameObject.Find("UIController").GetComponent<MoneyControl>().HPUpgradeRatio[HeroNumber-1] * GameObject.Find("UIController").GetComponent<MoneyControl>().HPUpgradeCount[HeroNumber-1] + GameObject.Find("UIController").GetComponent<MoneyControl>().HPUpgradePlusFirst[HeroNumber-1];
 
-        PlayerLevelUpDamage = (int)(Mathf.Ceil(GameObject.Find("GM").GetComponent<LevelUpControl>().LevelUpPlus[tempint-1, GameObject.Find("GM").GetComponent<LevelUpControl>().IndexLevelPoint[tempint-1] - 1]));
+        PlayerLevelUpDamage = (int)(Mathf.Ceil(GameObject.Find("GM").GetComponent<LevelUpControl>().LevelUpPlus[HeroNumber-1, GameObject.Find("GM").GetComponent<LevelUpControl>().IndexLevelPoint[HeroNumber-1] - 1]));
         if (PlayerHp < 0)
         {
             DestoryMe2();
@@ -117,14 +117,14 @@ public class PlayerMove : MonoBehaviour
 
         ArrangePlusSpeed(GameObject.Find("GM").GetComponent<ArrangePlus>().SpeedPlusPercent);
 
-        GetComponent<Animator>().SetFloat("LevelUP",GameObject.Find("GM").GetComponent<LevelUpControl>().IndexLevelPoint[tempint - 1]);
+        GetComponent<Animator>().SetFloat("LevelUP",GameObject.Find("GM").GetComponent<LevelUpControl>().IndexLevelPoint[HeroNumber - 1]);
 
         BirthTime = Time.time;
 
     }
     public void RefreshLevelUp()
     {
-        PlayerLevelUpDamage = (int)(Mathf.Ceil(GameObject.Find("GM").GetComponent<LevelUpControl>().LevelUpPlus[tempint - 1, GameObject.Find("GM").GetComponent<LevelUpControl>().IndexLevelPoint[tempint - 1] - 1]));
+        PlayerLevelUpDamage = (int)(Mathf.Ceil(GameObject.Find("GM").GetComponent<LevelUpControl>().LevelUpPlus[HeroNumber - 1, GameObject.Find("GM").GetComponent<LevelUpControl>().IndexLevelPoint[HeroNumber - 1] - 1]));
         
         }
 
@@ -236,10 +236,10 @@ public class PlayerMove : MonoBehaviour
         }
         
 
-        tempVect1 = transform.position;
-        tempVect2 = transform.TransformDirection(new Vector3(DirWalk * 1, 0, 0));
+        rayOrigin = transform.position;
+        rayDirection = transform.TransformDirection(new Vector3(DirWalk * 1, 0, 0));
 
-        if (Physics.Raycast(tempVect1, tempVect2, out hit_0, 0.1f))
+        if (Physics.Raycast(rayOrigin, rayDirection, out hit_0, 0.1f))
         {
             if (hit_0.collider.name.Contains("H_") && DirWalk * hit_0.transform.position.x > DirWalk * transform.position.x)
             {
@@ -300,10 +300,10 @@ public class PlayerMove : MonoBehaviour
 
         animator.SetBool("AttackChk", true);
 
-        tempVect3 = transform.position;
-        tempVect4 = transform.TransformDirection(new Vector3(1 * DirWalk, 0, 0));
+        attackRayOrigin = transform.position;
+        attackRayDirection = transform.TransformDirection(new Vector3(1 * DirWalk, 0, 0));
 
-        if (Physics.Raycast(tempVect3, tempVect4, out hit_1, 0.1f))
+        if (Physics.Raycast(attackRayOrigin, attackRayDirection, out hit_1, 0.1f))
         {
             if (hit_1.collider.name.Contains("M_"))
             {
@@ -394,10 +394,10 @@ public class PlayerMove : MonoBehaviour
         GameObject.Find("PlayerMotionEffect").SendMessage("MotionEffectStart", name + SkillContinue.ToString());
 
 
-        tempVect3 = transform.position;
-        tempVect4 = transform.TransformDirection(new Vector3(1 * DirWalk, 0, 0));
+        attackRayOrigin = transform.position;
+        attackRayDirection = transform.TransformDirection(new Vector3(1 * DirWalk, 0, 0));
 
-        if (Physics.Raycast(tempVect3, tempVect4, out hit_1, 0.4f))
+        if (Physics.Raycast(attackRayOrigin, attackRayDirection, out hit_1, 0.4f))
         {
             if (hit_1.collider.name.Contains("M_"))
             {
@@ -590,8 +590,8 @@ public class PlayerMove : MonoBehaviour
 
         
 
-        tempVect3 = transform.position;
-        tempVect4 = transform.TransformDirection(new Vector3(1 * DirWalk, 0, 0));
+        attackRayOrigin = transform.position;
+        attackRayDirection = transform.TransformDirection(new Vector3(1 * DirWalk, 0, 0));
         float SpecialWidth = 7f;
         if (name == "H_6")
         {
@@ -602,7 +602,7 @@ public class PlayerMove : MonoBehaviour
             SpecialWidth = 25f;
         }
 
-        if (Physics.Raycast(tempVect3, tempVect4, out hit_1, 0.1f*SpecialWidth))
+        if (Physics.Raycast(attackRayOrigin, attackRayDirection, out hit_1, 0.1f*SpecialWidth))
         {
             if (hit_1.collider.name.Contains("M_"))
             {
