@@ -57,7 +57,7 @@ public class RuleTests
 	[Fact]
 	public void FloorReadiesItsMonstersInOrderAndHandsThemOutInTurn()
 	{
-		new Game().Play(("ResetFloor", 3));
+		new Game().Play(("ResetFloor", 3)).Do("wait 2.5"); // the first monster comes after the floor's regen time
 		var order = Game.Get<MonsterOrder>("GM");
 		Assert.Equal(Monsters(Floor3), order.MonsterReadyList.Select(m => m.name));
 		Assert.Equal("M_E03", Game.Monsters().Single().name);
@@ -82,7 +82,7 @@ public class RuleTests
 		player.NowProduceCapacity = 0; // every hero sent
 		game.Do("wait 0.1");
 		foreach (PlayerMove hero in Game.Heroes()) hero.PlayerHp = 1; // and worn down
-		game.Do("wait 10");
+		game.Do("wait 12.5");
 		Assert.True(Game.Shown("GameOverMessage"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(1, player.FightNowIndex);

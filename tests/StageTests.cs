@@ -52,22 +52,23 @@ public class StageTests
 	{
 		var game = new Game().Play();
 		Assert.False(Game.Get<SpriteRenderer>("TalkImage1").enabled);
-		game.Do("wait 6");
+		game.Do("wait 4.25"); // the first monster comes after the floor's regen time
 		Assert.All(Game.Heroes(), h => Assert.Equal("H_1", h.name));
 		Assert.All(Game.Monsters(), m => Assert.Equal("M_E01", m.name));
+		PlayerMove hero = Game.Heroes().OrderBy(h => h.transform.position.x).Last();
+		MonsterMove monster = Game.Monsters().Single(m => m.StateFront == 1);
+		Assert.True(hero.PlayerHp < hero.PlayerPullHp);
+		Assert.Equal(hero.PlayerHp.ToString(), Game.Get<SpriteText>("HPLabel").Text);
+		Assert.Equal(monster.MonsterHp.ToString(), Game.Get<SpriteText>("MonsterHPLabel").Text);
+
+		game.Do("wait 1.5"); // the monster falls and its gold comes up
 		var player = Game.Get<PlayerControl>("GM");
 		var money = Game.Get<MoneyControl>("UIController");
 		Assert.True(player.KillNumber > 0);
 		Assert.Equal(player.KillNumber.ToString(), Game.Get<UILabel>("KillNumber").text);
 		Assert.True(money.TotalMoney > 0);
 		Assert.Equal(money.TotalMoney.ToString("#,##0"), Game.Get<UILabel>("Money").text);
-
-		PlayerMove hero = Game.Heroes().OrderBy(h => h.transform.position.x).Last();
-		MonsterMove monster = Game.Monsters().Single(m => m.StateFront == 1);
-		Assert.True(hero.PlayerHp < hero.PlayerPullHp);
-		Assert.Equal(hero.PlayerHp.ToString(), Game.Get<SpriteText>("HPLabel").Text);
-		Assert.Equal(monster.MonsterHp.ToString(), Game.Get<SpriteText>("MonsterHPLabel").Text);
-		game.Do("wait 7"); // bubbles are drawn again every eight seconds
+		game.Do("wait 7.25"); // bubbles are drawn again every eight seconds
 		Assert.True(Game.Heroes().Length >= 8);
 		Assert.True(Game.Get<SpriteRenderer>("TalkImage1").enabled);
 	}
@@ -102,7 +103,7 @@ public class StageTests
 	public void FloorLostWhenAMonsterReachesTheFarSide()
 	{
 		var game = new Game().Play(("ResetFloor", 7));
-		string shown = game.Do("wait 11");
+		string shown = game.Do("wait 17");
 		Assert.Contains("sound FloorDown", shown);
 		Assert.Equal(6, Game.Get<PlayerControl>("GM").FightNowIndex);
 		Assert.Equal(6, Game.Get<MonsterControl>("GM").FightNowIndex);
@@ -114,7 +115,7 @@ public class StageTests
 	{
 		var game = new Game().Play(("ResetFloor", 7));
 		Game.Get<PlayerControl>("GM").NowLifeCapacity = 1;
-		string shown = game.Do("wait 8");
+		string shown = game.Do("wait 10.5");
 		Assert.NotNull(GameObject.Find("GameOverController"));
 		Assert.Contains("AdMob: interstitial ca-app-pub-0000000000000000/0000000002 shown", shown);
 		Assert.Contains("AdMob: banner destroyed", shown); // before a new banner is made
@@ -129,13 +130,13 @@ public class StageTests
 	public void SpecialAndAttackButtonsHitMonstersThenCoolDown()
 	{
 		var game = new Game().Play();
-		game.Do("wait 2.5");
+		game.Do("wait 22.75"); // two monsters on the third floor, one each regen time
 		string effects = game.Do("key Z");
 		Assert.Contains("sound SpecialH1", effects);
 		Assert.Equal("U_BT_04off", Game.Get<UISprite>("SpecialButton").spriteName);
 		Assert.DoesNotContain("SpecialH1", game.Do("wait 0.2", "key Z"));
 		Assert.Equal(2, Game.Monsters().Length);
-		Assert.All(Game.Monsters(), m => Assert.Equal(10, m.MonsterHp));
+		Assert.All(Game.Monsters(), m => Assert.Equal(14, m.MonsterHp));
 		Assert.Equal("10", Game.Get<SpriteText>("MonsterDamageLabel").Text);
 		game.Do("wait 1.5");
 		Assert.Equal("U_BT_04on", Game.Get<UISprite>("SpecialButton").spriteName);
@@ -144,7 +145,7 @@ public class StageTests
 		effects += game.Do("key X", "wait 0.3");
 		Assert.Equal(false, motion["H_1_Motion_1"]);
 		Assert.DoesNotContain("does not exist", effects); // the first effects turn off no earlier one
-		Assert.Equal(1, Game.Get<PlayerControl>("GM").KillNumber);
+		Assert.Equal(3, Game.Get<PlayerControl>("GM").KillNumber);
 		game.Do("click TouchController AttackButton");
 		Assert.False(motion.ContainsKey("H_1_Motion_2"));
 		game.Do("wait 0.3", "click TouchController AttackButton");

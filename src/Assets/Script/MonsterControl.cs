@@ -92,6 +92,7 @@ public class MonsterControl : MonoBehaviour {
 	}
 	
 	int IsInsert(int dir) {
+		if(Time.time - OldTime < MonsterRegen) { return -1; } // 몬스터 생성 딜레이가 끝나지 않았다면 층이 비어 있어도 기다림
 		if(dir == 1) { // 오른쪽 소환 가능한지 체크
 			gos = GameObject.FindGameObjectsWithTag("MonsterTag");
 			foreach (GameObject go in gos) { // 몬스터가 일정거리 이내에 있는지 검사
