@@ -324,6 +324,10 @@ public class MonsterMove : MonoBehaviour
             else if (MonsterHp > 0)
             {
                 transform.GetChild(0).transform.GetChild(0).transform.localScale = new Vector3(transform.GetChild(0).transform.GetChild(1).transform.localScale.x * MonsterHp / MonsterPullHp, transform.GetChild(0).transform.GetChild(0).transform.localScale.y, transform.GetChild(0).transform.GetChild(0).transform.localScale.z);
+                if (StateFront == 1)
+                {
+                    MonsterHpLabel.GetComponent<SpriteText>().Text = MonsterHp.ToString("#,##0");
+                }
             }
         }
     }

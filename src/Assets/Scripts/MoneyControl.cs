@@ -388,7 +388,7 @@ public class MoneyControl : MonoBehaviour {
 			}
 		}
 		else if(NowSelect==2){
-			if(GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1] <3){
+			if(GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1] <2.99){
 				if(TotalMoney>=PassiveUpgradeFirstMoney[NowSelect-1]+PassiveUpgradeCount[NowSelect-1] * PassiveUpgradeRatioMoney[NowSelect-1]){
 					MoneyMinus(PassiveUpgradeFirstMoney[NowSelect-1]+PassiveUpgradeCount[NowSelect-1] * PassiveUpgradeRatioMoney[NowSelect-1]);
 					PassiveUpgradeCount[NowSelect-1]++;
@@ -432,7 +432,7 @@ public class MoneyControl : MonoBehaviour {
 			}
 		}
 		else if(NowSelect==3){
-			if(GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1] <3){
+			if(GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1] <2.99){
 				if(TotalMoney>=PassiveUpgradeFirstMoney[NowSelect-1]+PassiveUpgradeCount[NowSelect-1] * PassiveUpgradeRatioMoney[NowSelect-1]){
 					MoneyMinus(PassiveUpgradeFirstMoney[NowSelect-1]+PassiveUpgradeCount[NowSelect-1] * PassiveUpgradeRatioMoney[NowSelect-1]);
 					PassiveUpgradeCount[NowSelect-1]++;
@@ -476,7 +476,7 @@ public class MoneyControl : MonoBehaviour {
 			}
 		}
 		else if(NowSelect==4){
-			if(GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1] <3){
+			if(GameObject.Find("GM").GetComponent<PlayerControl>().PassiveUpgardeData[NowSelect -1] <2.99){
 				if(TotalMoney>=PassiveUpgradeFirstMoney[NowSelect-1]+PassiveUpgradeCount[NowSelect-1] * PassiveUpgradeRatioMoney[NowSelect-1]){
 					MoneyMinus(PassiveUpgradeFirstMoney[NowSelect-1]+PassiveUpgradeCount[NowSelect-1] * PassiveUpgradeRatioMoney[NowSelect-1]);
 					PassiveUpgradeCount[NowSelect-1]++;
@@ -1313,7 +1313,7 @@ public class MoneyControl : MonoBehaviour {
 		if(TotalMoney==0){
 			GameObject.Find("Money").GetComponent<UILabel>().text="0";
 		}
-		else if(TotalMoney>1){
+		else if(TotalMoney>=1){
 			GameObject.Find("Money").GetComponent<UILabel>().text=TotalMoney.ToString("#,##0");
 		}
 		else if(TotalMoney<0){
@@ -1331,7 +1331,7 @@ public class MoneyControl : MonoBehaviour {
 		if(TotalMoney==0){
 			GameObject.Find("Money").GetComponent<UILabel>().text="0";
 		}
-		else if(TotalMoney>1){
+		else if(TotalMoney>=1){
 			GameObject.Find("Money").GetComponent<UILabel>().text=TotalMoney.ToString("#,##0");
 		}
 		else if(TotalMoney<0){
@@ -1352,7 +1352,7 @@ public class MoneyControl : MonoBehaviour {
 		if(TotalMoney==0){
 			GameObject.Find("Money").GetComponent<UILabel>().text="0";
 		}
-		else if(TotalMoney>1){
+		else if(TotalMoney>=1){
 			GameObject.Find("Money").GetComponent<UILabel>().text=TotalMoney.ToString("#,##0");
 		}
 		else if(TotalMoney<0){

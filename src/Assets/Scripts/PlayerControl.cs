@@ -1395,7 +1395,7 @@ public class PlayerControl : MonoBehaviour {
 				DisableObj.transform.GetChild(i).transform.position = new Vector3(DisableObj.transform.GetChild(i).transform.position.x , DisableObj.transform.GetChild(i).transform.position.y + 0.6f , DisableObj.transform.GetChild(i).transform.position.z);
 				}
 				DisableObj.transform.GetChild(i).transform.parent = null;
-				i =0;
+				i =-1;
 		}
 		}
 	}
@@ -1432,7 +1432,7 @@ public class PlayerControl : MonoBehaviour {
 				}   
 					gos = GameObject.FindGameObjectsWithTag("PlayerTag");
 					gos = (from go in GameObject.FindGameObjectsWithTag("PlayerTag") orderby go.transform.position.x select go).ToArray();
-					gos = (from go in GameObject.FindGameObjectsWithTag("PlayerTag") orderby go.GetComponent<PlayerMove>().FloorNowIndex descending select go).ToArray();				
+					gos = (from go in gos orderby go.GetComponent<PlayerMove>().FloorNowIndex descending select go).ToArray();				
 					for(int i = 0 ; i < gos.Length ; i++){
 					
 						if(FightNowIndex - 1 == gos[i].GetComponent<PlayerMove>().FloorNowIndex ){								
@@ -1453,7 +1453,7 @@ public class PlayerControl : MonoBehaviour {
 				}
 					gos = GameObject.FindGameObjectsWithTag("PlayerTag");
 					gos = (from go in GameObject.FindGameObjectsWithTag("PlayerTag") orderby go.transform.position.x descending select go).ToArray();
-					gos = (from go in GameObject.FindGameObjectsWithTag("PlayerTag") orderby go.GetComponent<PlayerMove>().FloorNowIndex descending select go).ToArray();
+					gos = (from go in gos orderby go.GetComponent<PlayerMove>().FloorNowIndex descending select go).ToArray();
 					
 					for(int i = 0 ; i < gos.Length ; i++){
 					

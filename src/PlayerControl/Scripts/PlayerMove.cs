@@ -134,7 +134,7 @@ public class PlayerMove : MonoBehaviour
         PlayerDamage = (int)Mathf.Ceil(PlayerDamage - PreviousAttackPlusPercent);
 
         //퍼센트에 대한 새 데미지 출력
-        PreviousAttackPlusPercent = PlayerDamage * (PlusAttack * 0.01f);
+        PreviousAttackPlusPercent = Mathf.Ceil(PlayerDamage * (PlusAttack * 0.01f));
 
         //퍼센트 부분을 다시 더해 출력
         PlayerDamage = (int)Mathf.Ceil(PlayerDamage + PreviousAttackPlusPercent);
@@ -149,7 +149,7 @@ public class PlayerMove : MonoBehaviour
             PlayerPullHp = (int)Mathf.Ceil(PlayerPullHp - PreviousHealthPlusPercent);
 
             //퍼센트에 대한 새 데미지 출력
-            PreviousHealthPlusPercent = PlayerPullHp * (PlusHealth * 0.01f);
+            PreviousHealthPlusPercent = Mathf.Ceil(PlayerPullHp * (PlusHealth * 0.01f));
 
             //퍼센트 부분을 다시 더해 출력
             PlayerPullHp = (int)Mathf.Ceil(PlayerPullHp + PreviousHealthPlusPercent);
@@ -767,7 +767,7 @@ public class PlayerMove : MonoBehaviour
 
                                 if (count == 0)
                                 {
-                                    int TempDamage = (int)Mathf.Ceil(PlayerDamage * PlayerSpecialDamage * 2 * PlayerLevelUpDamage - Random.Range(0, PlayerDamage * PlayerSpecialDamage * 1 * PlayerLevelUpDamage * SkillAttackRandomRange));
+                                    int TempDamage = (int)Mathf.Ceil(PlayerDamage * PlayerSpecialDamage * 2 * PlayerLevelUpDamage - Random.Range(0, PlayerDamage * PlayerSpecialDamage * 2 * PlayerLevelUpDamage * SkillAttackRandomRange));
                                     specialarr[i].SendMessage("MonsterSpecialDamaged", TempDamage);
                                     GameObject.Find("MonsterDamageLabel").SendMessage("MonsterSpecialDamageLabelEffectStart", TempDamage);
                                 }
@@ -848,8 +848,8 @@ public class PlayerMove : MonoBehaviour
 	                        int TempDamage = (int)Mathf.Ceil(PlayerDamage * PlayerSpecialDamage * 2 * PlayerLevelUpDamage - Random.Range(0, PlayerDamage * PlayerSpecialDamage * 2 * PlayerLevelUpDamage * SkillAttackRandomRange));
 
                             specialarr[i].SendMessage("MonsterSpecialDamaged", TempDamage);
-                            if (i > 0 && i < 11) {
-                                GameObject.Find("MonsterDamageLabel"+i).SendMessage("MonsterSpecialDamageLabelEffectStart", TempDamage);
+                            if (i < 11) {
+                                GameObject.Find("MonsterDamageLabel" + (i > 0 ? i.ToString() : "")).SendMessage("MonsterSpecialDamageLabelEffectStart", TempDamage);
                             }
 						}
 					}

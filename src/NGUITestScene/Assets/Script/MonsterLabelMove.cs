@@ -18,6 +18,7 @@ public class MonsterLabelMove : MonoBehaviour {
 			gos = GameObject.FindGameObjectsWithTag("MonsterTag").OrderByDescending(go=>go.transform.position.x).ToArray();
 		}
 		
+		TempMonsterObj = null;
 		if(gos.Length > 0) {
 			for(int i = 0 ; i < gos.Length ; i++) {
 				if(gos[i].GetComponent<MonsterMove>().StateFront == 1) {
