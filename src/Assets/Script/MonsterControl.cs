@@ -97,7 +97,7 @@ public class MonsterControl : MonoBehaviour {
 			gos = GameObject.FindGameObjectsWithTag("MonsterTag");
 			foreach (GameObject go in gos) { // 몬스터가 일정거리 이내에 있는지 검사
 				if(FightNowIndex == go.GetComponent<MonsterMove>().FloorNowIndex && go.GetComponent<MonsterMove>().MonsterHp > 0) {
-					if( GameObject.Find("PlayerRight").transform.position.x - go.transform.position.x < MonsterSpace || Time.time - OldTime < MonsterRegen ) { // 현재 몬스터가 갈 수 있는 거리 상의 몬스터가 있거나 몬스터 생성 딜레이가 끝나지 않았다면 확인
+					if( GameObject.Find("PlayerRight").transform.position.x - go.transform.position.x < MonsterSpace ) { // 현재 몬스터가 갈 수 있는 거리 상의 몬스터가 있다면 확인
 						return -1; // return 0해서 소환을 장려해서는 안됨
 					}
 				}
@@ -109,7 +109,7 @@ public class MonsterControl : MonoBehaviour {
 			gos = GameObject.FindGameObjectsWithTag("MonsterTag");
 			foreach (GameObject go in gos) { // 몬스터가 일정거리 이내에 있는지 검사
 				if(FightNowIndex == go.GetComponent<MonsterMove>().FloorNowIndex && go.GetComponent<MonsterMove>().MonsterHp > 0) {
-					if( GameObject.Find("PlayerLeft").transform.position.x - go.transform.position.x > (-1) * MonsterSpace || Time.time - OldTime < MonsterRegen ) { // 현재 몬스터가 갈 수 있는 거리 상의 몬스터가 있거나 몬스터 생성 딜레이가 끝나지 않았다면 확인
+					if( GameObject.Find("PlayerLeft").transform.position.x - go.transform.position.x > (-1) * MonsterSpace ) { // 현재 몬스터가 갈 수 있는 거리 상의 몬스터가 있다면 확인
 						return -1; // return 0해서 소환을 장려해서는 안됨
 					}
 				}
